@@ -34,7 +34,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public override void DrawFill(Graphics g, DrawSpace space)
         {
             SolidBrush fillBrush;
-            if (selectedCheck == true && (space.selectedType == SelectedType.All || space.selectedType== SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType== SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
                 fillBrush = new SolidBrush(this.selectedFillColor);
             else
                 fillBrush = new SolidBrush(this.fillColor);
@@ -51,7 +51,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 lineWidth = (float)System.Math.Round(this.lineWidth * space.scale, 0);
             else
                 lineWidth = this.lineWidth;
-            if (selectedCheck == true && (space.selectedType == SelectedType.All || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType== SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType== SelectedType.ColorChangeAndRotateCenterPoint))
                 linePen = new Pen(this.selectedLineColor, lineWidth);
             else
                 linePen = new Pen(this.lineColor, lineWidth);

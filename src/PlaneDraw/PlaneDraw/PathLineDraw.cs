@@ -113,7 +113,7 @@ namespace  NORBEVIA.CDS.PlaneDraw
 		{
 			SolidBrush fillBrush;
 
-			if (selectedCheck && (space.selectedType == SelectedType.All || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+			if (selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
 				fillBrush = new SolidBrush(selectedFillColor);
 			else
 				fillBrush = new SolidBrush(fillColor);
@@ -142,7 +142,7 @@ namespace  NORBEVIA.CDS.PlaneDraw
 			else
 				drawingLineWidth = lineWidth;
 
-			if (selectedCheck && (space.selectedType == SelectedType.All || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+			if (selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
 				linePen = new Pen(selectedLineColor , drawingLineWidth);
 			else
 				linePen = new Pen(lineColor , drawingLineWidth);

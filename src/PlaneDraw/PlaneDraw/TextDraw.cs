@@ -208,7 +208,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 		{
 			SolidBrush fillBrush;
 
-			if (selectedCheck && (space.selectedType == SelectedType.All || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+			if (selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
 				fillBrush = new SolidBrush(selectedFillColor);
 			else
 				fillBrush = new SolidBrush(fillColor);
@@ -243,7 +243,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
 			SolidBrush fontBrush;
 
-			if (selectedCheck && (space.selectedType == SelectedType.All || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+			if (selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
 				fontBrush = new SolidBrush(selectedLineColor);
 			else
 				fontBrush = new SolidBrush(fontColor);
@@ -341,7 +341,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			else
 				drawingLineWidth = lineWidth;
 
-			if (selectedCheck && (space.selectedType == SelectedType.All || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+			if (selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
 				linePen = new Pen(selectedLineColor , drawingLineWidth);
 			else
 				linePen = new Pen(lineColor , drawingLineWidth);

@@ -282,7 +282,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 linePen = new Pen(selectedLineColor, lineWidth);
             else
                 linePen = new Pen(lineColor, lineWidth);
-            SetPenStyle(linePen);
+            SetPenStyle(linePen, 1);
 
             Font font = new Font(fontFormat.Name, fontFormat.Size, fontFormat.Style);
 
@@ -386,9 +386,9 @@ namespace NORBEVIA.CDS.PlaneDraw
 
                 font.Dispose();
 
-                NORBEVIA.CDS.BaseData.Point2D fillPoint1;
-                NORBEVIA.CDS.BaseData.Point2D fillPoint2;
-                GetDrawingPoint2D_DR(controlPoint, space, out fillPoint1, out fillPoint2);
+                NORBEVIA.CDS.BaseData.Point2D fillPoint1 = new NORBEVIA.CDS.BaseData.Point2D();
+                NORBEVIA.CDS.BaseData.Point2D fillPoint2 = new NORBEVIA.CDS.BaseData.Point2D();
+                GetDrawingPoint2D_DR(controlPoint, space, ref fillPoint1, ref fillPoint2);
 
                 double orgScale = space.scale;
                 double orgScaleX = space.scaleX;
@@ -398,10 +398,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 
                 space.scaleY = space.scaleX = space.scale = 1.0;
 
-                NORBEVIA.CDS.BaseData.Point2D lineWithPoint1;
-                NORBEVIA.CDS.BaseData.Point2D lineWithPoint2;
-                GetDrawingPoint2D_DR(controlPoint, space, out lineWithPoint1, out lineWithPoint2);
-                GetMoveVector_DR(orgMoveVector, fillPoint1, fillPoint2, lineWithPoint1, lineWithPoint2, out space.moveVector, out space.moveVector_Sub);
+                NORBEVIA.CDS.BaseData.Point2D lineWithPoint1 = new NORBEVIA.CDS.BaseData.Point2D();
+                NORBEVIA.CDS.BaseData.Point2D lineWithPoint2 = new NORBEVIA.CDS.BaseData.Point2D();
+                GetDrawingPoint2D_DR(controlPoint, space, ref lineWithPoint1, ref lineWithPoint2);
+                GetMoveVector_DR(orgMoveVector, fillPoint1, fillPoint2, lineWithPoint1, lineWithPoint2, ref space.moveVector, ref space.moveVector_Sub);
 
                 GraphicsPath graphicsPath = GetPathToGraphic(insertionPoint, angle, size, space);
 

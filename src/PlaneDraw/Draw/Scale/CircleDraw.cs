@@ -128,7 +128,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             if (lineWidth == 0 && space.lineScaleApply)
                 SetPenStyle(linePen, space.scale);
             else
-                SetPenStyle(linePen);
+                SetPenStyle(linePen, 1);
 
             PointF point = GetDrawingPointF(centerPoint, space);
             float radiusX = (float)(radius * space.scaleX);

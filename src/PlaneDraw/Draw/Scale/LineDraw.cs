@@ -116,7 +116,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             if (lineWidth == 0 && space.lineScaleApply)
                 SetPenStyle(linePen, space.scale);
             else
-                SetPenStyle(linePen);
+                SetPenStyle(linePen, 1);
 
             PointF drawStartPointF = GetDrawingPointF(startPoint, space);
             PointF drawEndPointF = GetDrawingPointF(endPoint, space);

@@ -87,7 +87,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 drawLineWidth = lineWidth;
 
             if (selectedCheck &&
-                (space.selectedType == SelectedType.Color ||
+                (space.selectedType == SelectedType.ColorChange ||
                 space.selectedType == SelectedType.ColorChangeAndBoundLine ||
                 space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
             {

@@ -105,10 +105,10 @@ namespace NORBEVIA.CDS.BaseData
         {
             Point2D[] pos = new Point2D[4];
 
-            pos[0].SetValue(this.Top, this.Left);
-            pos[1].SetValue(this.Top, this.Right);
-            pos[2].SetValue(this.Bottom, this.Right);
-            pos[3].SetValue(this.Bottom, this.Left);
+            pos[0].SetValue(this.Left, this.Top);
+            pos[1].SetValue(this.Right, this.Top);
+            pos[2].SetValue(this.Right, this.Bottom);
+            pos[3].SetValue(this.Left, this.Bottom);
             return pos;
         }
         #endregion

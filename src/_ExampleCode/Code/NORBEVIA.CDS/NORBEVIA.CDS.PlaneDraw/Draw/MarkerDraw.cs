@@ -101,7 +101,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public override void DrawFill(Graphics g, DrawSpace space)
         {
             SolidBrush brush;
-            if (this.selectedCheck && (space.selectedType == SelectedType.Color || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (this.selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
             { brush = new SolidBrush(this.selectedFillColor); }
             else
             { brush = new SolidBrush(this.fillColor); }
@@ -127,7 +127,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             Pen pen;
 
-            if (this.selectedCheck && (space.selectedType == SelectedType.Color || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (this.selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
             {
                 pen = new Pen(this.selectedLineColor, lineWidth);
             }

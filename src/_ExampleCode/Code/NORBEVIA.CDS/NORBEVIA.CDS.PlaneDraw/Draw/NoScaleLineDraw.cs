@@ -92,7 +92,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             Pen pen;
 
-            if (this.selectedCheck && (space.selectedType == SelectedType.Color || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (this.selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
             {
                 pen = new Pen(this.selectedLineColor, lineWidth);
             }

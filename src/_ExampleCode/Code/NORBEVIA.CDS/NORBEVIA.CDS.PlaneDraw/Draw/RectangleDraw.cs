@@ -109,7 +109,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public override void DrawFill(System.Drawing.Graphics g, DrawSpace space)
         {
             SolidBrush brush;
-            if (this.selectedCheck && (space.selectedType == SelectedType.Color || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (this.selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
             {
                 brush = new SolidBrush(this.selectedFillColor);
             }
@@ -141,7 +141,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 lineWidth = this.lineWidth;
             }
 
-            if (this.selectedCheck && (space.selectedType == SelectedType.Color || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (this.selectedCheck && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
             {
                 pen = new Pen(this.selectedLineColor, lineWidth);
             }

@@ -1,0 +1,79 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using NORBEVIA.CDS.BaseData;
+using NORBEVIA.CDS.PlaneDraw;
+
+namespace NORBEVIA.CDS.Example
+{
+    /// <summary>
+    /// The host's part: a form with a PlaneDrawControl showing a plane of shapes, and two rulers kept in step with it.
+    /// </summary>
+    public class ExampleForm : Form
+    {
+        public readonly PlaneDrawControl planeControl = new PlaneDrawControl();
+        public readonly RulerControl horizontalRuler = new RulerControl();
+        public readonly RulerControl verticalRuler = new RulerControl();
+
+        public ExampleForm()
+        {
+            Text = "NORBEVIA.CDS.PlaneDraw example";
+            ClientSize = new Size(640, 480);
+
+            verticalRuler.Direction = RulerDirection.Vertical;
+            horizontalRuler.SetBounds(24, 0, 616, 24);
+            verticalRuler.SetBounds(0, 24, 24, 456);
+            planeControl.SetBounds(24, 24, 616, 456);
+            planeControl.Anchor = verticalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            horizontalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            verticalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+            Controls.AddRange(new Control[] { horizontalRuler, verticalRuler, planeControl });
+
+            planeControl.AutoScaleMargin = new System.Drawing.Printing.Margins(20, 20, 20, 20);
+            planeControl.ScaleMode = ScaleType.AutoScale_Iso;
+            planeControl.RaiseAnyEvent += (sender, e) => FollowRulers();
+            planeControl.SetPlane(CreatePlane());
+            FollowRulers();
+        }
+
+        static Plane CreatePlane()
+        {
+            Plane plane = new Plane(ViewSpaceMode.WorkSpace, SelectedType.ColorChangeAndBoundLine, new Rect2D(0, 200, 300, 0),
+                new Rect2D(0, 200, 300, 0), new Margin(0, 0, 0, 0), XDirection.Right, YDirection.Up, 2.0, false);
+            BaseFontFormat font = new BaseFontFormat("Arial", 12, FontStyle.Regular, new StringFormat());
+
+            plane.AddDrawingItem(new LineDraw(new Point2D(10, 10), new Point2D(120, 60)));
+            plane.AddDrawingItem(new ArcDraw(new Point2D(200, 40), 30, 0, 180));
+            CircleDraw circle = new CircleDraw(new Point2D(60, 140), 35);
+            circle.Fill(Color.LightBlue);
+            plane.AddDrawingItem(circle);
+            RectangleDraw rectangle = new RectangleDraw(new Point2D(150, 170), 80, 50);
+            rectangle.Fill(Color.LightGreen);
+            plane.AddDrawingItem(rectangle);
+            plane.AddDrawingItem(new TextDraw("PlaneDraw", new Point2D(150, 95), 0, font));
+            plane.AddDrawingItem(new MarkerDraw(new Point2D(260, 150), 8, MarkerStyle.Diamond));
+            plane.AddDrawingItem(new DimAlignedDraw(new Point2D(10, 10), new Point2D(120, 10), new Point2D(60, -5)));
+
+            GroupDraw group = new GroupDraw();
+            group.Add(new LineDraw(new Point2D(240, 80), new Point2D(290, 80)));
+            group.Add(new CircleDraw(new Point2D(265, 80), 10));
+            plane.AddDrawingItem(group);
+            return plane;
+        }
+
+        /// <summary>Keeps the rulers in step with the drawing: the world point at the control's corner, and the scale.</summary>
+        public void FollowRulers()
+        {
+            Point2D corner = planeControl.GetDrawPoint2D(0, 0);
+            horizontalRuler.SetRuler(corner.x, planeControl.GetScale(), SignalDirection.Right);
+            verticalRuler.SetRuler(corner.y, planeControl.GetScale(),
+                planeControl.GetYDirection() == YDirection.Up ? SignalDirection.Reverse : SignalDirection.Right);
+        }
+
+        [STAThread]
+        static void Main()
+        {
+            Application.Run(new ExampleForm());
+        }
+    }
+}

@@ -3,17 +3,20 @@ using System.Drawing;
 using System.Windows.Forms;
 using NORBEVIA.CDS.BaseData;
 using NORBEVIA.CDS.PlaneDraw;
+using NORBEVIA.CDS.PlaneDraw.ChartData;
 
 namespace NORBEVIA.CDS.Example
 {
     /// <summary>
-    /// The host's part: a form with a PlaneDrawControl showing a plane of shapes, and two rulers kept in step with it.
+    /// The host's part: a form with a PlaneDrawControl showing a plane of shapes and two rulers kept in step with it,
+    /// and on a second tab a ChartDrawControl showing a chart.
     /// </summary>
     public class ExampleForm : Form
     {
         public readonly PlaneDrawControl planeControl = new PlaneDrawControl();
         public readonly RulerControl horizontalRuler = new RulerControl();
         public readonly RulerControl verticalRuler = new RulerControl();
+        public readonly ChartDrawControl chartControl = new ChartDrawControl();
 
         public ExampleForm()
         {
@@ -27,13 +30,21 @@ namespace NORBEVIA.CDS.Example
             planeControl.Anchor = verticalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             horizontalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             verticalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
-            Controls.AddRange(new Control[] { horizontalRuler, verticalRuler, planeControl });
+            TabControl tabs = new TabControl();
+            tabs.Dock = DockStyle.Fill;
+            tabs.TabPages.Add("Plane");
+            tabs.TabPages.Add("Chart");
+            tabs.TabPages[0].Controls.AddRange(new Control[] { horizontalRuler, verticalRuler, planeControl });
+            chartControl.Dock = DockStyle.Fill;
+            tabs.TabPages[1].Controls.Add(chartControl);
+            Controls.Add(tabs);
 
             planeControl.AutoScaleMargin = new System.Drawing.Printing.Margins(20, 20, 20, 20);
             planeControl.ScaleMode = ScaleType.AutoScale_Iso;
             planeControl.RaiseAnyEvent += (sender, e) => FollowRulers();
             planeControl.SetPlane(CreatePlane());
             FollowRulers();
+            AddChartData();
         }
 
         static Plane CreatePlane()
@@ -59,6 +70,28 @@ namespace NORBEVIA.CDS.Example
             group.Add(new CircleDraw(new Point2D(265, 80), 10));
             plane.AddDrawingItem(group);
             return plane;
+        }
+
+        /// <summary>Two series, one on the secondary axes, and an assist line.</summary>
+        void AddChartData()
+        {
+            DataSeries lines = new DataSeries();
+            lines.name = "lines";
+            lines.SetValue(new double[,] { { 0, 10 }, { 1, 40 }, { 2, 25 }, { 3, 70 }, { 4, 55 } });
+            chartControl.Add(lines);
+
+            DataSeries curves = new DataSeries();
+            curves.name = "curves (secondary)";
+            curves.chartType = ChartType.XY_Scatter_Curves;
+            curves.useXAxis = curves.useYAxis = UseAxis.Secondary;
+            curves.SetValue(new double[,] { { 0, 0.2 }, { 10, 0.9 }, { 20, 0.4 }, { 30, 0.8 } });
+            chartControl.Add(curves);
+
+            ChartAssistData limit = new ChartAssistData();
+            limit.name = "limit";
+            limit.assistType = ChartAssistType.YValueLine;
+            limit.SetValue(0, 60);
+            chartControl.AddAssist(limit);
         }
 
         /// <summary>Keeps the rulers in step with the drawing: the world point at the control's corner, and the scale.</summary>

@@ -1015,12 +1015,12 @@ namespace NORBEVIA.CDS.PlaneDraw
 
 		public Margin GetMargins()
 		{
-			return ((Rect2D)drawPlane.GetSpace()).margins;
+			return drawPlane.GetSpace().margins;
 		}
 
 		public Margins GetMarginsPixel()
 		{
-			return ((Rect2D)drawPlane.GetSpace()).marginsPixel;
+			return drawPlane.GetSpace().marginsPixel;
 		}
 
 		public double GetScaleX()

@@ -42,13 +42,13 @@ namespace NORBEVIA.CDS.PlaneDraw
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.High))
 					Temp1 = Temp1+StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
 				else if(xAxisSecondary.isShow == true)
-					if(xAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.Non)
+					if(xAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.titleLocationType != TickMarkLabelType.High)))
 							Temp1 = Temp1+StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(),xAxisSecondary.font).Height;
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.titleLocationType == TickMarkLabelType.High))
 					Temp1 = Temp1+StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
 				else if(xAxisSecondary.isShow == true)
-					if(xAxisSecondary.titleLocationType != TickMarkLabelType.Non)
+					if(xAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.High)))
 							Temp1 = Temp1+StringUtil.GetSize(xAxisSecondary.title,xAxisSecondary.titleFont).Height;
 				double Temp1_1,Temp2_1;
@@ -64,13 +64,13 @@ namespace NORBEVIA.CDS.PlaneDraw
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.Low))
 					Temp2_1 += StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
 				else if(xAxisSecondary.isShow == true)
-					if(xAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.Non)
+					if(xAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.titleLocationType != TickMarkLabelType.Low)))
 							Temp2_1 += StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(),xAxisSecondary.font).Height;
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.titleLocationType == TickMarkLabelType.Low))
 					Temp2_1 += StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
 				else if(xAxisSecondary.isShow == true)
-					if(xAxisSecondary.titleLocationType != TickMarkLabelType.Non)
+					if(xAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.Low)))
 							Temp2_1 += StringUtil.GetSize(xAxisSecondary.title,xAxisSecondary.titleFont).Height;
 				Temp2 += Math.Max(Temp1_1,Temp2_1);
@@ -117,13 +117,13 @@ namespace NORBEVIA.CDS.PlaneDraw
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.High))
 					Temp1 = Temp1+YPLabelWidth;
 				else if(yAxisSecondary.isShow == true)
-					if(yAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.Non)
+					if(yAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide)  & (yAxisPrimary.isShow == true) & (yAxisPrimary.titleLocationType != TickMarkLabelType.High)))
 							Temp1 = Temp1+YSLabelWidth;
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.titleLocationType == TickMarkLabelType.High))
 					Temp1 = Temp1+StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
 				else if(yAxisSecondary.isShow == true)
-					if(yAxisSecondary.titleLocationType != TickMarkLabelType.Non)
+					if(yAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (yAxisPrimary.isShow == true) & (yAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.High)))
 							Temp1 = Temp1+StringUtil.GetSize(yAxisSecondary.title,yAxisSecondary.titleFont).Height;
 				Temp1_1 = (xAxisPrimary.scale.Minimum - xAxisPrimary.scale.CrossesAt_Revise)*drawPlane.ScaleX;
@@ -138,13 +138,13 @@ namespace NORBEVIA.CDS.PlaneDraw
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.Low))
 					Temp2_1 += YPLabelWidth;
 				else if(yAxisSecondary.isShow == true)
-					if(yAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.Non)
+					if(yAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (yAxisPrimary.isShow == true)& (yAxisPrimary.titleLocationType != TickMarkLabelType.Low)))
 							Temp2_1 += YSLabelWidth;
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.titleLocationType == TickMarkLabelType.Low))
 					Temp2_1 += StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
 				else if(yAxisSecondary.isShow == true)
-					if(yAxisSecondary.titleLocationType != TickMarkLabelType.Non)
+					if(yAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (yAxisPrimary.isShow == true) & (yAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.Low)))
 							Temp2_1 += StringUtil.GetSize(yAxisSecondary.title,yAxisSecondary.titleFont).Height;
 				Temp2 += Math.Max(Temp1_1,Temp2_1);
@@ -568,6 +568,70 @@ namespace NORBEVIA.CDS.PlaneDraw
 			marker.Size = pattern.Size;
 			marker.Style = pattern.Style;
 
+		}
+		private void MarkerSetting(ref MarkerDraw marker, PatternMarker pattern)
+		{
+			marker.LineColor = pattern.ForegroundColor;
+			marker.FillColor = pattern.BackgroundColor;
+			marker.Line_Width = 0;
+			marker.Line_Type = LType.Continuous;
+			marker.Size = pattern.Size;
+			marker.Style = pattern.Style;
+		}
+		private void RectangleSetting(ref RectangleDraw rectangle, LegendFormat legend)
+		{
+			rectangle.LineColor = legend.OutLine.Color;
+			rectangle.Line_Width = legend.OutLine.Width;
+			rectangle.Line_Type = legend.OutLine.Style;
+			rectangle.FillColor = legend.Color;
+			if(legend.OutLine.ViewType == PatternViewType.None)
+				rectangle.NoLine();
+		}
+		private void FontFormatSetting(ref FontFormat format, Font font)
+		{
+			if(font == null)
+				return;
+			format.FontName = font.Name;
+			format.Size = font.SizeInPoints;
+			format.Style = font.Style;
+		}
+
+		/// <summary>
+		/// 보조 X축 값을 주 X축 좌표로 변환
+		/// </summary>
+		private double GetXPrimaryValue(double value)
+		{
+			return GetPrimaryValue(value, xAxisPrimary, xAxisSecondary);
+		}
+
+		/// <summary>
+		/// 보조 Y축 값을 주 Y축 좌표로 변환
+		/// </summary>
+		private double GetYPrimaryValue(double value)
+		{
+			return GetPrimaryValue(value, yAxisPrimary, yAxisSecondary);
+		}
+
+		/// <summary>
+		/// 보조축 범위를 주축 범위(개별영역 사용시 주축 옆의 개별영역)에 맞춘다
+		/// </summary>
+		private static double GetPrimaryValue(double value, FormatAxis primary, FormatAxis secondary)
+		{
+			if(secondary.isShow == false)
+				return value;
+			if(secondary.scale.Maximum == secondary.scale.Minimum)
+				return primary.scale.Minimum;
+			double rate = (value - secondary.scale.Minimum) / (secondary.scale.Maximum - secondary.scale.Minimum);
+			if(secondary.scale.IsReverse != primary.scale.IsReverse)
+				rate = 1 - rate;
+			double start = primary.scale.Minimum;
+			double length = primary.scale.Maximum - primary.scale.Minimum;
+			if(secondary.isSecondaryPrivateRange && secondary.secondaryPrivateSize != 0)
+			{
+				start = (secondary.secondaryPrivateSize > 0) ? primary.scale.Maximum : primary.scale.Minimum - length * Math.Abs(secondary.secondaryPrivateSize);
+				length *= Math.Abs(secondary.secondaryPrivateSize);
+			}
+			return start + rate * length;
 		}
 	}
 }

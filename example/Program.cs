@@ -24,18 +24,20 @@ namespace NORBEVIA.CDS.Example
             ClientSize = new Size(640, 480);
 
             verticalRuler.Direction = RulerDirection.Vertical;
-            horizontalRuler.SetBounds(24, 0, 616, 24);
-            verticalRuler.SetBounds(0, 24, 24, 456);
-            planeControl.SetBounds(24, 24, 616, 456);
-            planeControl.Anchor = verticalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            horizontalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            verticalRuler.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left;
+            verticalRuler.Width = 24;
+            verticalRuler.Dock = DockStyle.Left;
+            horizontalRuler.Dock = planeControl.Dock = chartControl.Dock = DockStyle.Fill;
+            Panel rulerRow = new Panel();      // the horizontal ruler starts where the plane does, right of the vertical one
+            rulerRow.Height = 24;
+            rulerRow.Dock = DockStyle.Top;
+            rulerRow.Padding = new Padding(24, 0, 0, 0);
+            rulerRow.Controls.Add(horizontalRuler);
+
             TabControl tabs = new TabControl();
             tabs.Dock = DockStyle.Fill;
             tabs.TabPages.Add("Plane");
             tabs.TabPages.Add("Chart");
-            tabs.TabPages[0].Controls.AddRange(new Control[] { horizontalRuler, verticalRuler, planeControl });
-            chartControl.Dock = DockStyle.Fill;
+            tabs.TabPages[0].Controls.AddRange(new Control[] { planeControl, verticalRuler, rulerRow });
             tabs.TabPages[1].Controls.Add(chartControl);
             Controls.Add(tabs);
 

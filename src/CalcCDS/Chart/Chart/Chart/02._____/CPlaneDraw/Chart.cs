@@ -559,7 +559,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			line.Line_Width = pattern.Width;
 			line.Line_Type = pattern.Style;
 		}
-		private void MarkerSetting(ref NoScaleMarkerDraw marker, PatternMarker pattern)
+		private void MarkerSetting<T>(ref T marker, PatternMarker pattern) where T : MarkerDraw
 		{
 			marker.LineColor = pattern.ForegroundColor;
 			marker.FillColor = pattern.BackgroundColor;
@@ -568,15 +568,6 @@ namespace NORBEVIA.CDS.PlaneDraw
 			marker.Size = pattern.Size;
 			marker.Style = pattern.Style;
 
-		}
-		private void MarkerSetting(ref MarkerDraw marker, PatternMarker pattern)
-		{
-			marker.LineColor = pattern.ForegroundColor;
-			marker.FillColor = pattern.BackgroundColor;
-			marker.Line_Width = 0;
-			marker.Line_Type = LType.Continuous;
-			marker.Size = pattern.Size;
-			marker.Style = pattern.Style;
 		}
 		private void RectangleSetting(ref RectangleDraw rectangle, LegendFormat legend)
 		{

@@ -164,7 +164,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public override void DrawFill(Graphics g, DrawSpace space)
         {
             SolidBrush fillBrush;
-            if (selectedCheck == true && (space.selectedType == SelectedType.None || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
                 fillBrush = new SolidBrush(selectedFillColor);
             else
                 fillBrush = new SolidBrush(fillColor);
@@ -194,7 +194,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             if (fontFormat.Size < 1) return;
 
             SolidBrush fontBrush;
-            if (selectedCheck == true && (space.selectedType == SelectedType.None || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
                 fontBrush = new SolidBrush(selectedLineColor);
             else
                 fontBrush = new SolidBrush(fontColor);
@@ -278,7 +278,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             float lineWidth = this.lineWidth;
 
-            if (selectedCheck == true && (space.selectedType == SelectedType.None || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
                 linePen = new Pen(selectedLineColor, lineWidth);
             else
                 linePen = new Pen(lineColor, lineWidth);

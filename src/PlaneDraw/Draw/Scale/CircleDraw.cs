@@ -89,7 +89,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public override void DrawFill(Graphics g, DrawSpace space)
         {
             SolidBrush fillBrush;
-            if (selectedCheck == true && (space.selectedType == SelectedType.None || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
                 fillBrush = new SolidBrush(selectedFillColor);
             else
                 fillBrush = new SolidBrush(fillColor);
@@ -121,7 +121,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             else
                 lineWidth = this.lineWidth;
 
-            if (selectedCheck == true && (space.selectedType == SelectedType.None || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
                 linePen = new Pen(selectedLineColor, lineWidth);
             else
                 linePen = new Pen(lineColor, lineWidth);

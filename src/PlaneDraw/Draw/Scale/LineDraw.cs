@@ -109,7 +109,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 lineWidth = this.lineWidth;
 
             Pen linePen;
-            if (selectedCheck == true && (space.selectedType == SelectedType.None || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
+            if (selectedCheck == true && (space.selectedType == SelectedType.ColorChange || space.selectedType == SelectedType.ColorChangeAndBoundLine || space.selectedType == SelectedType.ColorChangeAndRotateCenterPoint))
                 linePen = new Pen(selectedLineColor, lineWidth);
             else
                 linePen = new Pen(lineColor, lineWidth);

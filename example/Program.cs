@@ -42,10 +42,9 @@ namespace NORBEVIA.CDS.Example
             Controls.Add(tabs);
 
             planeControl.AutoScaleMargin = new System.Drawing.Printing.Margins(20, 20, 20, 20);
-            planeControl.ScaleMode = ScaleType.AutoScale_Iso;
             planeControl.RaiseAnyEvent += (sender, e) => FollowRulers();
             planeControl.SetPlane(CreatePlane());
-            FollowRulers();
+            Load += (sender, e) => { planeControl.SetFit(); planeControl.Draw(); FollowRulers(); };   // fit once, then the wheel zooms
             AddChartData();
         }
 

@@ -2,6 +2,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 {
     using System.Drawing;
 
+    [System.Serializable]
     public struct FontFormat
     {
         private string fontName;

@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using NORBEVIA.CDS.PlaneDraw.ChartData;
 using Xunit;
+using static NORBEVIA.CDS.PlaneDraw.Tests.Pictures;
 
 namespace NORBEVIA.CDS.PlaneDraw.Tests
 {
@@ -62,13 +63,6 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             return bmp;
         }
 
-        static Bitmap Snap(Control control)
-        {
-            Bitmap bmp = new Bitmap(control.Width, control.Height);
-            control.DrawToBitmap(bmp, new Rectangle(Point.Empty, bmp.Size));
-            return bmp;
-        }
-
         static ChartDrawControl ShowControl(Form form, params DataSeries[] series)
         {
             form.ClientSize = new Size(400, 300);
@@ -102,16 +96,6 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
         }
 
         static bool InkAt(Bitmap bmp, Color color, Point p, int r = 3) { return Count(bmp, color, new Rectangle(p.X - r, p.Y - r, 2 * r + 1, 2 * r + 1)) > 0; }
-
-        static int Diff(Bitmap a, Bitmap b)
-        {
-            if (a.Size != b.Size) return int.MaxValue;
-            int n = 0;
-            for (int x = 0; x < a.Width; x++)
-                for (int y = 0; y < a.Height; y++)
-                    if (a.GetPixel(x, y) != b.GetPixel(x, y)) n++;
-            return n;
-        }
 
         // bounds of the pixels of exactly that colour (anti-aliased text is left out)
         static Rectangle Bounds(Bitmap bmp, Color color, Rectangle r = default(Rectangle))
@@ -258,7 +242,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 control.Add(a);
                 control.Add(b);
                 control.AddAssist(limit);
-                Func<Color, int> ink = color => { using (Bitmap bmp = Snap(control)) return Count(bmp, color); };
+                Func<Color, int> ink = color => { using (Bitmap bmp = Paint(control)) return Count(bmp, color); };
                 Assert.True(ink(Navy) > 0 && ink(Magenta) > 0 && ink(Color.Red) > 0);
 
                 control.RemoveAssist(limit);
@@ -331,7 +315,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 {
                     form.ClientSize = size;
                     Application.DoEvents();
-                    using (Bitmap bmp = Snap(control))
+                    using (Bitmap bmp = Paint(control))
                     {
                         Rectangle plot = Bounds(bmp, Color.LightGray);
                         Assert.True(plot.Left < 60 && plot.Right > size.Width - 40 && plot.Top < 40 && plot.Bottom > size.Height - 60, plot.ToString());
@@ -340,7 +324,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 }
 
                 control.View_AutoScaleMargin = new Margins(400, 400, 300, 300);
-                using (Bitmap bmp = Snap(control))
+                using (Bitmap bmp = Paint(control))
                     Assert.Equal(0, Count(bmp, Color.LightGray) + Count(bmp, Navy));
             }
         }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using NORBEVIA.CDS.BaseData;
 using NORBEVIA.CDS.Example;
 using Xunit;
+using static NORBEVIA.CDS.PlaneDraw.Tests.Pictures;
 
 // WinForms under Mono is not meant to be driven from several threads at once
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -63,30 +64,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
         // the pixel of a world point on the scale-2 paper
         static Point P(double x, double y) { return new Point(100 + (int)(2 * x), 100 + (int)(2 * (100 - y))); }
 
-        static Bitmap Paint(Control control)
-        {
-            Bitmap bmp = new Bitmap(control.Width, control.Height);
-            control.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-            return bmp;
-        }
-
         static bool Is(Bitmap bmp, Point p, Color color) { return bmp.GetPixel(p.X, p.Y).ToArgb() == color.ToArgb(); }
-        static bool Dark(Color col) { return col.R < 128 && col.G < 128 && col.B < 128; }
-        static bool InkIn(Bitmap bmp, Rectangle r)
-        {
-            for (int x = r.Left; x < r.Right; x++)
-                for (int y = r.Top; y < r.Bottom; y++)
-                    if (Dark(bmp.GetPixel(x, y))) return true;
-            return false;
-        }
-        static bool Same(Bitmap x, Bitmap y)
-        {
-            for (int i = 0; i < x.Width; i++)
-                for (int j = 0; j < x.Height; j++)
-                    if (x.GetPixel(i, j) != y.GetPixel(i, j)) return false;
-            return true;
-        }
-
         static void Near(double x, double y, Point2D p, double tol)
         {
             Assert.InRange(p.x, x - tol, x + tol);
@@ -309,10 +287,10 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 using (Bitmap h1 = Paint(example.horizontalRuler), v1 = Paint(example.verticalRuler))
                 using (Bitmap hr = Paint(hRef), vr = Paint(vRef))
                 {
-                    Assert.False(Same(h0, h1));
-                    Assert.False(Same(v0, v1));
-                    Assert.True(Same(hr, h1));
-                    Assert.True(Same(vr, v1));
+                    Assert.NotEqual(0, Diff(h0, h1));
+                    Assert.NotEqual(0, Diff(v0, v1));
+                    Assert.Equal(0, Diff(hr, h1));
+                    Assert.Equal(0, Diff(vr, v1));
                 }
                 h0.Dispose(); v0.Dispose();
             }

@@ -1,28 +1,12 @@
 using System.Drawing;
 using NORBEVIA.CDS.BaseData;
 using Xunit;
+using static NORBEVIA.CDS.PlaneDraw.Tests.Pictures;
 
 namespace NORBEVIA.CDS.PlaneDraw.Tests
 {
     public class RulerTests
     {
-        static Bitmap Paint(RulerControl ruler)
-        {
-            Bitmap bmp = new Bitmap(ruler.Width, ruler.Height);
-            ruler.DrawToBitmap(bmp, new Rectangle(0, 0, bmp.Width, bmp.Height));
-            return bmp;
-        }
-
-        static bool Dark(Color c) { return c.R < 128 && c.G < 128 && c.B < 128; }
-
-        static bool InkIn(Bitmap bmp, Rectangle r)
-        {
-            for (int x = r.Left; x < r.Right; x++)
-                for (int y = r.Top; y < r.Bottom; y++)
-                    if (Dark(bmp.GetPixel(x, y))) return true;
-            return false;
-        }
-
         // A6: ticks and values, horizontal and vertical, on a 1-2-5 spacing for the scale
         [Fact]
         public void RulerPaintsTicksAndValuesForScale()

@@ -8,6 +8,7 @@ using NORBEVIA.CDS.BaseData;
 using NORBEVIA.CDS.PlaneDraw.ChartData;
 using NORBEVIA.CDS.PlaneDraw.ChartData.Util;
 using Xunit;
+using static NORBEVIA.CDS.PlaneDraw.Tests.Pictures;
 
 namespace NORBEVIA.CDS.PlaneDraw.Tests
 {
@@ -74,11 +75,6 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 for (int y = 0; y < bmp.Height; y++)
                     if (Ink(bmp.GetPixel(x, y))) { l = Math.Min(l, x); r = Math.Max(r, x); t = Math.Min(t, y); b = Math.Max(b, y); }
             return r < 0 ? Rectangle.Empty : Rectangle.FromLTRB(l, t, r + 1, b + 1);
-        }
-
-        static bool SamePicture(Bitmap a, Bitmap b)
-        {
-            return Enumerable.Range(0, a.Width * a.Height).All(i => a.GetPixel(i % a.Width, i / a.Width) == b.GetPixel(i % a.Width, i / a.Width));
         }
 
         static void Near(Rect2D e, Rect2D a, double tol, string what)
@@ -240,7 +236,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                     Assert.True(InkNear(moved, Px(d, c.On + v), c.R), name + " not drawn where moved");
             using (Bitmap orig = Paint(c.Make(), d))
             using (Bitmap cloned = Paint(copy, d))
-                Assert.True(SamePicture(orig, cloned), name + " copy draws differently");
+                Assert.True((Diff(orig, cloned) == 0), name + " copy draws differently");
 
             foreach (bool baked in new[] { true, false })
             {
@@ -278,7 +274,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 }
                 s.NoSelect();
                 using (Bitmap again = Paint(s, d))
-                    Assert.True(SamePicture(plain, again), name + " still drawn selected");
+                    Assert.True((Diff(plain, again) == 0), name + " still drawn selected");
             }
         }
 

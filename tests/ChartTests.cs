@@ -189,6 +189,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
         public void SecondaryValuesMapOntoReversedAxesAndPrivateBands(bool reverse, double privateSize)
         {
             Chart c = NewChart(Series("lines", LineData), Series("sec", SecData, ChartType.XY_Scatter_Lines, true));
+            c.Option_LegendShow = false;   // the legend box would hide the point at (10, 0.9) in the private band
             if (reverse) c.AxisXSecondary_Reverse = c.AxisYSecondary_Reverse = true;
             if (privateSize != 0)
             {

@@ -116,6 +116,12 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.DoesNotContain(new Point2D(2, 1), hull.ToArray());
             Assert.Equal(16.0, hull.GetAreaOfClosedPolygon(), 9);
 
+            Point2DList copy = hull.Clone();                    // a copy of its own: changing it leaves the hull alone
+            copy[0] = new Point2D(9, 9);
+            copy.Add(new Point2D(1, 1));
+            Assert.Equal(16.0, hull.GetAreaOfClosedPolygon(), 9);
+            Assert.Equal(4, hull.Count);
+
             Point2DList outer = GeometryUtil.GetOutPointList(square);
             Assert.Equal(4, outer.Count);
             Assert.Equal(16.0, GeometryUtil.GetArea(outer), 9);

@@ -35,7 +35,9 @@ namespace NORBEVIA.CDS.BaseData
         /// </summary>
         public new Point2DList Clone()
         {
-            return (Point2DList)this.MemberwiseClone();
+            Point2DList list = new Point2DList();
+            list.AddRange(this);
+            return list;
         }
 
         /// <summary>

@@ -330,6 +330,33 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
+        // D5: a fixed major unit on an automatic range: the fitted scale spans the range that the axis shows
+        [Fact]
+        public void FixedMajorUnitFitsTheAxisRange()
+        {
+            Chart c = NewChart(Series("a", LineData));
+            c.AxisYPrimary_AutoMajorUnit = false;
+            c.AxisYPrimary_MajorUint = 15;
+            Fit(c, 400, 300);
+            Margins m = c.GetMarginsPixel();
+            Assert.Equal(75, c.AxisYPrimary_Maximum);
+            Assert.Equal(300 - m.Top - m.Bottom, (c.AxisYPrimary_Maximum - c.AxisYPrimary_Minimum) * c.GetScaleY(), 6);
+        }
+
+        // D4: a fixed Y minimum set with CheckRenew on draws what ReSetting draws: the X axis moves up with it
+        [Fact]
+        public void FixedMinimumMovesTheXAxis()
+        {
+            Chart c = NewChart(Series("a", LineData));
+            c.AxisYPrimary_AutoMin = false;
+            c.AxisYPrimary_Minimum = 20;
+            using (Bitmap set = Render(c))
+            {
+                c.ReSetting();
+                using (Bitmap again = Render(c)) Assert.Equal(0, Diff(set, again));
+            }
+        }
+
         // D5: ScaleChange rescales the picture and re-chooses the units; a clone is drawn alike and changes on its own
         [Fact]
         public void ScaleChangeRescalesAndCloneIsIndependent()

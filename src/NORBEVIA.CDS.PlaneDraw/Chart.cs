@@ -366,7 +366,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                             this.SetEntityPlotArea();
                             this.SetEntityGrid();
                             this.SetEntityLegend();
-                            this.SetEntityYAxisPrimary();
+                            this.SetEntityXAxisPrimary();
                         }
                     }
                 }

@@ -498,7 +498,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 			if(scale.IsAutoMinimum) scale.Minimum=Math.Floor(minimum/ unit)*scale.MajorUnit;
 
 			if(scale.Maximum-scale.Minimum<=0) return 1;
-			return srRatio;
+			return length/(scale.Maximum-scale.Minimum);
 		}
 	}
 }

@@ -804,9 +804,9 @@ namespace NORBEVIA.CDS.PlaneDraw
 				int h = this.Size.Height - this.autoScaleMargin.Top - this.autoScaleMargin.Bottom;
 				int top  = this.autoScaleMargin.Top;
 				int left = this.autoScaleMargin.Left;
-				if(w < 0)	{	w = 0;	top  = this.Size.Width / 2;	}	// コントロールの横サイズがマージン以下の時はマージンをm/2+tで
-				if(h < 0)	{	h = 0;	left = this.Size.Height / 2;}	// コントロールの縦サイズがマージン以下の時はマージンをm/2+tで
-				this.paperRect.Location = new Point(top,left);
+				if(w < 0)	{	w = 0;	left = this.Size.Width / 2;	}	// コントロールの横サイズがマージン以下の時はマージンをm/2+tで
+				if(h < 0)	{	h = 0;	top  = this.Size.Height / 2;}	// コントロールの縦サイズがマージン以下の時はマージンをm/2+tで
+				this.paperRect.Location = new Point(left,top);
 				this.paperRect.Size = new Size(w,h);
 			}
 			else

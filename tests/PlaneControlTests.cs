@@ -99,7 +99,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // C1: the auto modes fit the drawing into the control, iso with one scale, aniso with two; SetFit fits once
+        // C1: the auto modes fit the drawing into the control inside its margins, iso with one scale, aniso with two; SetFit fits once
         [Fact]
         public void AutoScaleFitsTheDrawingIsoAndAniso()
         {
@@ -128,6 +128,12 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             c.SetFit();
             Assert.Equal(3.0, c.GetScale(), 9);
             Assert.Equal(ScaleType.ManualScale, c.ScaleMode);
+
+            c.AutoScaleMargin = new System.Drawing.Printing.Margins(40, 0, 10, 0);   // left, right, top, bottom
+            c.ScaleMode = ScaleType.AutoScale_Aniso;
+            c.SetPlane(plane);
+            Assert.Equal(2.8, c.GetScaleX(), 9);                             // 560/200
+            Near(0, 100, c.GetDrawPoint2D(40, 10), 0.5);                     // the paper starts at the left and top margins
         }
 
         // C2: click, Shift+click to add and to take away, rubber band, double-click, Esc; Find and FindAll

@@ -34,6 +34,15 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 Assert.False(Dark(bmp.GetPixel(50, 4)));
             }
 
+            // back at scale 1 it paints as a new ruler set to (0, 1, Right), its own starting values
+            ruler.SetRuler(0, 1.0, SignalDirection.Right);
+            RulerControl fresh = new RulerControl();
+            fresh.Size = ruler.Size;
+            fresh.SetRuler(0, 1.0, SignalDirection.Right);
+            using (Bitmap a = Paint(ruler))
+            using (Bitmap b = Paint(fresh))
+                Assert.Equal(0, Diff(a, b));
+
             RulerControl vertical = new RulerControl();
             vertical.Direction = RulerDirection.Vertical;
             vertical.Size = new Size(24, 300);

@@ -217,6 +217,18 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.False(s.IsVisible(new Rectangle(band.X, band.Y, band.Width / 2, band.Height), d), name + " half band");
         }
 
+        // B2: a level line and a level path line have bounds of no height, and are hit all the same (where paths widen)
+        [Fact]
+        public void LevelLinesAreHit()
+        {
+            Pathline level = new Pathline();
+            level.AddVertex(new Point2D(10, 30));
+            level.AddVertex(new Point2D(60, 30));
+            DrawSpace d = Space(S, YDirection.Up);
+            foreach (BaseDraw s in new BaseDraw[] { new LineDraw(new Point2D(10, 30), new Point2D(60, 30)), new PathLineDraw(level) })
+                Assert.Equal(CanWiden, s.IsVisible(Px(d, new Point2D(35, 30)), d));
+        }
+
         // B2: Move and Clone give a moved shape and an independent copy; RotateTo (view) and RotateToBasePoint (baked) turn it
         [Theory, MemberData(nameof(ShapeNames))]
         public void ShapeMovesRotatesAndClones(string name)

@@ -1307,6 +1307,8 @@ namespace NORBEVIA.CDS.PlaneDraw
 			Graphics graphics = panel.CreateGraphics();
 			RectangleF rect = region.GetBounds(graphics);
 			graphics.Dispose();
+			panel.Dispose();
+			region.Dispose();
 			return new Rect2D(rect.Left,rect.Top,rect.Right,rect.Bottom);
 		}
 		public Rect2D GetPossessionSpace()

@@ -250,7 +250,7 @@ namespace  NORBEVIA.CDS.PlaneDraw
 
 			// widen path
 			RectangleF rTempRectangle = gpPath.GetBounds();
-			if (pn.Width > 0 && rTempRectangle.Height > 0 && rTempRectangle.Width > 0)
+			if (pn.Width > 0 && (rTempRectangle.Height > 0 || rTempRectangle.Width > 0))
 			{
 				gpPath.Widen(pn);
 			}

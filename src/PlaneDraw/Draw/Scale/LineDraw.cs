@@ -202,7 +202,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                     Pen pen = new Pen(Color.Black, lineWidth + space.lineSelectSpaceExpansion);
                     pen.DashStyle = DashStyle.Solid;
                     RectangleF bounds = graphicsPath.GetBounds();
-                    if (pen.Width > 0 && bounds.Height > 0 && bounds.Width > 0)
+                    if (pen.Width > 0 && (bounds.Height > 0 || bounds.Width > 0))
                     {
                         graphicsPath.Widen(pen);
                     }

@@ -47,6 +47,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             unitMode = SpaceUnitMode.Unit1;
             startCor = 0;
             space = 50;
+            ReSetting();
         }
 
         #region 구성 요소 디자이너에서 생성한 코드 

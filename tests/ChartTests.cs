@@ -118,7 +118,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.InRange((max - min) / unit, 1, 15.0001);
         }
 
-        // D1: lines and curves with markers, automatic axes, grid, legend and plot area
+        // lines and curves with markers, automatic axes, grid, legend and plot area
         [Fact]
         public void SeriesDrawAsLinesAndCurvesOnAutomaticAxesWithGridLegendAndPlotArea()
         {
@@ -150,7 +150,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             using (Bitmap b = Render(straight)) Assert.True(Diff(a, b) > 20);
         }
 
-        // D2: series on the secondary X and Y axes: own automatic ranges, points laid over the primary range
+        // series on the secondary X and Y axes: own automatic ranges, points laid over the primary range
         [Fact]
         public void SecondaryAxesGetTheirOwnRangeAndCarryTheirSeries()
         {
@@ -201,7 +201,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             AssertSecondaryPoints(c, reverse, privateSize);
         }
 
-        // D3: each assist type draws where it says, compared with the chart without it
+        // each assist type draws where it says, compared with the chart without it
         // axes: 0 primary, 1 secondary while no secondary axis is shown (taken as primary), 2 secondary axes shown
         [Theory]
         [InlineData(ChartAssistType.Polyline, 0, 0.5, 75, 2, 75)]
@@ -230,7 +230,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 Assert.True(InkAt(with, Color.Red, Px(c, expectX, expectY), type >= ChartAssistType.Text ? 20 : 2));
         }
 
-        // D4: Add, Remove (series, name), Clear and the assist list change what ChartDrawControl shows
+        // Add, Remove (series, name), Clear and the assist list change what ChartDrawControl shows
         [Fact]
         public void AddRemoveClearAndAssistsChangeTheControlsPicture()
         {
@@ -265,7 +265,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // D4: a property setter rebuilds the picture at once when CheckRenew is on, and only at ReSetting when it is off
+        // a property setter rebuilds the picture at once when CheckRenew is on, and only at ReSetting when it is off
         [Theory]
         [InlineData("PlotArea_AreaColor")]
         [InlineData("Grid_XMajorViewType")]
@@ -304,7 +304,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // D5: ChartDrawControl fits the chart to its size; with no room left it draws no chart at all
+        // ChartDrawControl fits the chart to its size; with no room left it draws no chart at all
         [Fact]
         public void ControlFitsTheChartToItsSize()
         {
@@ -330,7 +330,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // D5: a fixed major unit on an automatic range: the fitted scale spans the range that the axis shows
+        // a fixed major unit on an automatic range: the fitted scale spans the range that the axis shows
         [Fact]
         public void FixedMajorUnitFitsTheAxisRange()
         {
@@ -343,7 +343,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.Equal(300 - m.Top - m.Bottom, (c.AxisYPrimary_Maximum - c.AxisYPrimary_Minimum) * c.GetScaleY(), 6);
         }
 
-        // D4: a fixed Y minimum set with CheckRenew on draws what ReSetting draws: the X axis moves up with it
+        // a fixed Y minimum set with CheckRenew on draws what ReSetting draws: the X axis moves up with it
         [Fact]
         public void FixedMinimumMovesTheXAxis()
         {
@@ -357,7 +357,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // D5: ScaleChange rescales the picture and re-chooses the units; a clone is drawn alike and changes on its own
+        // ScaleChange rescales the picture and re-chooses the units; a clone is drawn alike and changes on its own
         [Fact]
         public void ScaleChangeRescalesAndCloneIsIndependent()
         {
@@ -387,7 +387,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // D6: the three metafile exports run on a copy (libgdiplus writes no EMF content); too small a size writes nothing
+        // the three metafile exports run on a copy (libgdiplus writes no EMF content); too small a size writes nothing
         [Fact]
         public void ExportsEnhancedMetafileThreeWaysLeavingTheChartAlone()
         {

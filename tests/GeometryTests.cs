@@ -15,7 +15,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.InRange(actual.y, expected.y - tol, expected.y + tol);
         }
 
-        // A1: an arc from start, end and bulge, and from three points
+        // an arc from start, end and bulge, and from three points
         [Fact]
         public void ArcFromBulgeAndFromThreePoints()
         {
@@ -55,7 +55,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Near(new Point2D(-1, 1), arc.Center);
         }
 
-        // A2: polylines with straight and bulged vertices, and paths
+        // polylines with straight and bulged vertices, and paths
         [Fact]
         public void PolylineWithArcsAndPathlineTransform()
         {
@@ -100,7 +100,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Near(new Point2D(3, 4), path.GetPoint(2));
         }
 
-        // A3: polygon area and the outer points (hull)
+        // polygon area and the outer points (hull)
         [Fact]
         public void PolygonAreaAndHull()
         {
@@ -128,7 +128,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.Equal(0.0, GeometryUtil.GetArea(null));
         }
 
-        // A4: lines and rectangles
+        // lines and rectangles
         [Fact]
         public void LineDistancesAndRectangleBounds()
         {
@@ -153,7 +153,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Near(new Point2D(5, -1), corners[2]);
         }
 
-        // A5: number labels, line patterns and the default series styles
+        // number labels, line patterns and the default series styles
         [Fact]
         public void LabelsPatternsAndDefaults()
         {

@@ -14,7 +14,7 @@ using static NORBEVIA.CDS.PlaneDraw.Tests.Pictures;
 
 namespace NORBEVIA.CDS.PlaneDraw.Tests
 {
-    // C1-C6: PlaneDrawControl driven as a user does, on a shown form
+    // PlaneDrawControl driven as a user does, on a shown form
     public class PlaneControlTests : IDisposable
     {
         class TestControl : PlaneDrawControl
@@ -73,7 +73,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
 
         ArrayList Selected() { return c.GetSelectedLIst() ?? new ArrayList(); }
 
-        // C1: manual scale puts a shape where world x scale says; the paper border and shadow are drawn round it
+        // manual scale puts a shape where world x scale says; the paper border and shadow are drawn round it
         [Fact]
         public void ManualScaleDrawsShapesAtTheirPixelsWithBorderAndShadow()
         {
@@ -99,7 +99,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // C1: the auto modes fit the drawing into the control inside its margins, iso with one scale, aniso with two; SetFit fits once
+        // the auto modes fit the drawing into the control inside its margins, iso with one scale, aniso with two; SetFit fits once
         [Fact]
         public void AutoScaleFitsTheDrawingIsoAndAniso()
         {
@@ -136,7 +136,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Near(0, 100, c.GetDrawPoint2D(40, 10), 0.5);                     // the paper starts at the left and top margins
         }
 
-        // C2: click, Shift+click to add and to take away, rubber band, double-click, Esc; Find and FindAll
+        // click, Shift+click to add and to take away, rubber band, double-click, Esc; Find and FindAll
         [Fact]
         public void ClickShiftClickRubberBandDoubleClickAndEscSelect()
         {
@@ -172,7 +172,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.Equal(new object[] { circle }, Selected().ToArray());
         }
 
-        // C3: dragging the selection moves it, Ctrl+drag copies it, Del deletes the selection; RaiseAnyEvent fires
+        // dragging the selection moves it, Ctrl+drag copies it, Del deletes the selection; RaiseAnyEvent fires
         [Fact]
         public void DragMovesCtrlDragCopiesDelDeletes()
         {
@@ -219,7 +219,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.Same(a, c.Find(P(50, 35)));
         }
 
-        // C4: the wheel zooms about the pointer; the middle button pans the paper with the hand cursor
+        // the wheel zooms about the pointer; the middle button pans the paper with the hand cursor
         [Fact]
         public void WheelZoomsAboutThePointerAndMiddleButtonPans()
         {
@@ -242,7 +242,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.Equal(WorkType.Pan, c.GetBeforeWork());
         }
 
-        // C5: the control's and the plane's metafile export run and leave the plane as it was; an empty plane writes nothing
+        // the control's and the plane's metafile export run and leave the plane as it was; an empty plane writes nothing
         [Fact]
         public void MetafileExportRunsAndLeavesThePlane()
         {
@@ -265,7 +265,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             finally { Directory.Delete(dir, true); }
         }
 
-        // C6: the example's rulers follow a wheel zoom through RaiseAnyEvent
+        // the example's rulers follow a wheel zoom through RaiseAnyEvent
         [Fact]
         public void ExampleRulersFollowAZoom()
         {

@@ -7,7 +7,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
 {
     public class RulerTests
     {
-        // A6: ticks and values, horizontal and vertical, on a 1-2-5 spacing for the scale
+        // ticks and values, horizontal and vertical, on a 1-2-5 spacing for the scale
         [Fact]
         public void RulerPaintsTicksAndValuesForScale()
         {

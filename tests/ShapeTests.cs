@@ -177,7 +177,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
 
         public static IEnumerable<object[]> ShapeNames() { return Shapes.Keys.Select(k => new object[] { k }); }
 
-        // B1: each shape kind inks its geometry, for both Y directions of the plane
+        // each shape kind inks its geometry, for both Y directions of the plane
         [Theory, MemberData(nameof(ShapeNames))]
         public void ShapeInksWhereItsGeometryIs(string name)
         {
@@ -193,7 +193,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // B2: hit-testing a point and a rubber band, and the world bounds
+        // hit-testing a point and a rubber band, and the world bounds
         [Theory, MemberData(nameof(ShapeNames))]
         public void ShapeHitTestsAndKnowsItsBounds(string name)
         {
@@ -217,7 +217,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.False(s.IsVisible(new Rectangle(band.X, band.Y, band.Width / 2, band.Height), d), name + " half band");
         }
 
-        // B2: a level line and a level path line have bounds of no height, and are hit all the same (where paths widen)
+        // a level line and a level path line have bounds of no height, and are hit all the same (where paths widen)
         [Fact]
         public void LevelLinesAreHit()
         {
@@ -229,7 +229,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
                 Assert.Equal(CanWiden, s.IsVisible(Px(d, new Point2D(35, 30)), d));
         }
 
-        // B2: Move and Clone give a moved shape and an independent copy; RotateTo (view) and RotateToBasePoint (baked) turn it
+        // Move and Clone give a moved shape and an independent copy; RotateTo (view) and RotateToBasePoint (baked) turn it
         [Theory, MemberData(nameof(ShapeNames))]
         public void ShapeMovesRotatesAndClones(string name)
         {
@@ -266,7 +266,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // B2: the selected state draws in selection colours with a bound line, and NoSelect restores the plain picture
+        // the selected state draws in selection colours with a bound line, and NoSelect restores the plain picture
         [Theory, MemberData(nameof(ShapeNames))]
         public void SelectedShapeDrawsDifferently(string name)
         {
@@ -290,7 +290,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // B1: each ArrowStyle draws its own head at the end of a line from (10,50) to (90,50)
+        // each ArrowStyle draws its own head at the end of a line from (10,50) to (90,50)
         [Fact]
         public void EachArrowStyleDrawsItsOwnHead()
         {
@@ -319,7 +319,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // B1: a no-scale shape keeps its pixel size and stays on its control point when the scale grows; the scaled one grows
+        // a no-scale shape keeps its pixel size and stays on its control point when the scale grows; the scaled one grows
         [Fact]
         public void NoScaleShapesKeepTheirPixelSize()
         {
@@ -357,7 +357,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // B1: a dimension shows its measured length (with its decimals and prefix), or the text it was given
+        // a dimension shows its measured length (with its decimals and prefix), or the text it was given
         [Fact]
         public void DimensionsLabelTheirMeasuredLength()
         {
@@ -383,7 +383,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             }
         }
 
-        // B2: a group carries its children along: move, turn, select and copy reach each child
+        // a group carries its children along: move, turn, select and copy reach each child
         [Fact]
         public void GroupCarriesItsChildren()
         {
@@ -417,7 +417,7 @@ namespace NORBEVIA.CDS.PlaneDraw.Tests
             Assert.All(children, k => Assert.False(k.IsSelected));
         }
 
-        // A5: StringUtil.GetSize measures with a FontFormat or a Font; a width limit wraps
+        // StringUtil.GetSize measures with a FontFormat or a Font; a width limit wraps
         [Fact]
         public void StringUtilMeasuresText()
         {

@@ -18,7 +18,7 @@ namespace NORBEVIA.CDS.BaseData
             Point2D cPoint = pList[0];  // 현재 포인트 라인
             int idxCurPoint = 0;        // 현재 포인트 index
 
-            int idxNevPoint = 0;        // 외곽 포인트 index
+            int idxNextPoint = 0;        // 외곽 포인트 index
             int i = 0;
 
             for (i = 0; i < pList.Count; i++)
@@ -68,14 +68,14 @@ namespace NORBEVIA.CDS.BaseData
                             if (nextVector.AbsoluteValue > Math.Sqrt(Math.Pow(nPoint.x - outPointList[i].x, 2) + Math.Pow(nPoint.y - outPointList[i].y, 2)))
                             {
                                 nPoint = pList[j];
-                                idxNevPoint = j;
+                                idxNextPoint = j;
                             }
                         }
                         else
                         {
                             nextRad = nextRefRad;   // nextVector 와 referVector 와의 각
                             nPoint = pList[j];
-                            idxNevPoint = j;
+                            idxNextPoint = j;
                         }
                     }
                 }
@@ -90,7 +90,7 @@ namespace NORBEVIA.CDS.BaseData
                 // 다음 외곽 점에 따른 셋팅
                 nextVector.SetValue(nPoint.x - outPointList[i].x, nPoint.y - outPointList[i].y);
                 curRefRad = nextVector.GetRad2PI;
-                idxCurPoint = idxNevPoint;
+                idxCurPoint = idxNextPoint;
                 outPointList.Add(nPoint);       // 다음 외곽점 추가
             }
 

@@ -1,7 +1,5 @@
 namespace NORBEVIA.CDS.BaseData
 {
-    #region PCipe
-
     public class LineType
     {
         #region Static Member Variable
@@ -86,6 +84,4 @@ namespace NORBEVIA.CDS.BaseData
         }
         #endregion Method
     }
-
-    #endregion PCipe
 }

@@ -13,7 +13,7 @@ namespace NORBEVIA.CDS.BaseData
 
         public new void Add(Point2D pt)
         {
-            base.Add((Point2D)pt);
+            base.Add(pt);
         }
 
         // 인덱서(Point2DList는 Point2D List임을 정의 )
@@ -26,7 +26,7 @@ namespace NORBEVIA.CDS.BaseData
 
             set
             {
-                base[index] = (Point2D)value;
+                base[index] = value;
             }
         }
 

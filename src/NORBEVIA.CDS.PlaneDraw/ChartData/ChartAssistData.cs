@@ -63,8 +63,8 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
         {
             xValues.Clear();
             yValues.Clear();
-            xValues.Add((double)x);
-            yValues.Add((double)y);
+            xValues.Add(x);
+            yValues.Add(y);
         }
         public ChartAssistData Clone()
         {

@@ -6,7 +6,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 
 	public class FormatAxis
 	{	
-		private static double minDarwSpace=55;
+		private static double minDrawSpace=55;
 		private static int maxUnitNumber=15;
 
 		public bool isShow;   //축 보이기 유무
@@ -118,7 +118,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 				drawSpace=unit*planeScale;
 				spaceNumber= (int)Math.Ceiling( maximum/ unit) - (int)Math.Floor(minimum/ unit) ;
 							
-				if(drawSpace<minDarwSpace){
+				if(drawSpace<minDrawSpace){
 					if(spaceNumber<= 2 && spaceNumber>0){
 						break;
 					}
@@ -145,7 +145,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 					//------------------
 					switch(spaceStatus){
 						case SpaceUnitMode.Unit1:
-							if(drawSpace/2 >= minDarwSpace) {
+							if(drawSpace/2 >= minDrawSpace) {
 								spaceNumber= (int)Math.Ceiling( maximum/ unit*2) - (int)Math.Floor(minimum/ unit*2) ;
 								if(spaceNumber<=maxUnitNumber && spaceNumber>0){
 									unit/=2;
@@ -154,7 +154,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 							}
 							break;
 						case SpaceUnitMode.Unit2:
-							if(drawSpace/2 >= minDarwSpace) {
+							if(drawSpace/2 >= minDrawSpace) {
 								spaceNumber= (int)Math.Ceiling( maximum/ unit*2) - (int)Math.Floor(minimum/ unit*2) ;
 								if(spaceNumber<=maxUnitNumber && spaceNumber>0){
 									unit/=2;
@@ -163,7 +163,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 							}
 							break;
 						case SpaceUnitMode.Unit5:
-							if(drawSpace/2.5 >= minDarwSpace) {
+							if(drawSpace/2.5 >= minDrawSpace) {
 								spaceNumber= (int)Math.Ceiling( maximum/ unit*2.5) - (int)Math.Floor(minimum/ unit*2.5);
 								if(spaceNumber<=maxUnitNumber && spaceNumber>0){
 									unit/=2.5;
@@ -267,7 +267,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 				drawSpace=unit*scaleRatio;
 				spaceNumber= (int)Math.Ceiling( maximum/ unit) - (int)Math.Floor(minimum/ unit) ;
 				
-				if(drawSpace<minDarwSpace){
+				if(drawSpace<minDrawSpace){
 					if(spaceNumber<= 2 && spaceNumber>0){
 						break;
 					}
@@ -294,7 +294,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 					//------------------
 					switch(spaceStatus){
 						case SpaceUnitMode.Unit1:
-							if(drawSpace/2 >= minDarwSpace) {
+							if(drawSpace/2 >= minDrawSpace) {
 								spaceNumber= (int)Math.Ceiling( maximum/ unit*2) - (int)Math.Floor(minimum/ unit*2) ;
 								if(spaceNumber<=maxUnitNumber && spaceNumber>0){
 									unit/=2;
@@ -303,7 +303,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 							}
 							break;
 						case SpaceUnitMode.Unit2:
-							if(drawSpace/2 >= minDarwSpace) {
+							if(drawSpace/2 >= minDrawSpace) {
 								spaceNumber= (int)Math.Ceiling( maximum/ unit*2) - (int)Math.Floor(minimum/ unit*2) ;
 								if(spaceNumber<=maxUnitNumber && spaceNumber>0){
 									unit/=2;
@@ -312,7 +312,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 							}
 							break;
 						case SpaceUnitMode.Unit5:
-							if(drawSpace/2.5 >= minDarwSpace) {
+							if(drawSpace/2.5 >= minDrawSpace) {
 								spaceNumber= (int)Math.Ceiling( maximum/ unit*2.5) - (int)Math.Floor(minimum/ unit*2.5);
 								if(spaceNumber<=maxUnitNumber && spaceNumber>0){
 									unit/=2.5;
@@ -419,7 +419,7 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 				drawSpace=unit*srRatio;
 				spaceNumber= (int)Math.Ceiling( maximum/ unit) - (int)Math.Floor(minimum/ unit) ;
 				
-				if(drawSpace<minDarwSpace){
+				if(drawSpace<minDrawSpace){
 					if(spaceNumber<= 2 && spaceNumber>0){
 						break;
 					}
@@ -447,21 +447,21 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData
 					switch(spaceStatus){
 						case SpaceUnitMode.Unit1:
 							spaceNumber= (int)Math.Ceiling( maximum/ unit*2) - (int)Math.Floor(minimum/ unit*2) ;
-							if(((double)length/spaceNumber >= minDarwSpace)&&(spaceNumber<=maxUnitNumber && spaceNumber>0)) {
+							if(((double)length/spaceNumber >= minDrawSpace)&&(spaceNumber<=maxUnitNumber && spaceNumber>0)) {
 									unit/=2;
 									spaceStatus=SpaceUnitMode.Unit5;
 							}
 							break;
 						case SpaceUnitMode.Unit2:
 							spaceNumber= (int)Math.Ceiling( maximum/ unit*2) - (int)Math.Floor(minimum/ unit*2) ;
-							if(((double)length/spaceNumber >= minDarwSpace)&&(spaceNumber<=maxUnitNumber && spaceNumber>0)) {
+							if(((double)length/spaceNumber >= minDrawSpace)&&(spaceNumber<=maxUnitNumber && spaceNumber>0)) {
 									unit/=2;
 									spaceStatus=SpaceUnitMode.Unit1;
 							}
 							break;
 						case SpaceUnitMode.Unit5:
 							spaceNumber= (int)Math.Ceiling( maximum/ unit*2.5) - (int)Math.Floor(minimum/ unit*2.5);
-							if(((double)length/spaceNumber >= minDarwSpace)&&(spaceNumber<=maxUnitNumber && spaceNumber>0)) {
+							if(((double)length/spaceNumber >= minDrawSpace)&&(spaceNumber<=maxUnitNumber && spaceNumber>0)) {
 									unit/=2.5;
 									spaceStatus=SpaceUnitMode.Unit2;
 							}

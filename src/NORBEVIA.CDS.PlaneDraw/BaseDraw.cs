@@ -943,62 +943,62 @@ namespace NORBEVIA.CDS.PlaneDraw
 			if(space.yDirection == YDirection.Down)
 			{
 				if(dryType == 1)
-					opp2y = System.Math.Round((drawPoint.y - currentSpace.Bottom + space.margins.Top) * space.scaleY + space.moveVector.y + space.moveVector_Sub.y,0);
+					opp1y = System.Math.Round((drawPoint.y - currentSpace.Bottom + space.margins.Top) * space.scaleY + space.moveVector.y + space.moveVector_Sub.y,0);
 				else
 				{
 					double value = drawPoint.y * space.scaleY;
 					if(GetDRType(maxYValue,value) == 1)
-						opp2y += value;
-					else
 						opp1y += value;
+					else
+						opp2y += value;
 					value = currentSpace.Bottom * space.scaleY;
 					if(GetDRType(maxYValue,value) == 1)
-						opp2y -= value;
-					else
 						opp1y -= value;
+					else
+						opp2y -= value;
 				}
 			}
 			else
 			{
 				if(dryType == 1)
-					opp2y = System.Math.Round((currentSpace.Top - drawPoint.y + space.margins.Top) * space.scaleY + space.moveVector.y + space.moveVector_Sub.y,0);
+					opp1y = System.Math.Round((currentSpace.Top - drawPoint.y + space.margins.Top) * space.scaleY + space.moveVector.y + space.moveVector_Sub.y,0);
 				else
 				{
 					double value = drawPoint.y * space.scaleY;
 					if(GetDRType(maxYValue,value) == 1)
-						opp2y -= value;
-					else
 						opp1y -= value;
+					else
+						opp2y -= value;
 					value = currentSpace.Top * space.scaleY;
 					if(GetDRType(maxYValue,value) == 1)
-						opp2y += value;
-					else
 						opp1y += value;
+					else
+						opp2y += value;
 				}
 			}
 			if(dryType == 2)
 			{
 				double value = space.margins.Top * space.scaleY;
 				if(GetDRType(maxYValue,value) == 1)
-					opp2y += value;
-				else
 					opp1y += value;
+				else
+					opp2y += value;
 				value = space.moveVector.y;
 				if(GetDRType(maxYValue,value) == 1)
-					opp2y += value;
-				else
 					opp1y += value;
+				else
+					opp2y += value;
 				value = space.moveVector_Sub.y;
 				if(GetDRType(maxYValue,value) == 1)
-					opp2y += value;
-				else
 					opp1y += value;
-				opp2y = System.Math.Round(opp2y + opp1y,0);
+				else
+					opp2y += value;
+				opp1y = System.Math.Round(opp1y + opp2y,0);
 			}
 
 			opp1x += space.marginsPixel.Left;
-			opp2y += space.marginsPixel.Top;
-			return new Point2D(opp1x,opp2y);
+			opp1y += space.marginsPixel.Top;
+			return new Point2D(opp1x,opp1y);
 		}
 		protected Point2D GetDrawingPoint2D_NoScale( Point2D controlPoint, Point2D localPoint , DrawSpace space )
 		{
@@ -1212,10 +1212,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 
 			return vector.GetRadSignPI;
 		}
-		protected Vector2D GetDrawVector2D( Vector2D vactor , DrawSpace space )
+		protected Vector2D GetDrawVector2D( Vector2D vector , DrawSpace space )
 		{
-			if(space.scaleX == space.scaleY) return vactor;
-			return new Vector2D(vactor.x*space.scaleX,vactor.y*space.scaleY);
+			if(space.scaleX == space.scaleY) return vector;
+			return new Vector2D(vector.x*space.scaleX,vector.y*space.scaleY);
 		}
 
 		protected Rectangle GetDrawingRectSpace( Rect2D rect , DrawSpace space )
@@ -1634,11 +1634,11 @@ namespace NORBEVIA.CDS.PlaneDraw
 		{
 			if(!(rotationCenterPoint.Equals(new Point2D(0,0)) && rotationAngleVector.Equals(new Vector2D(1,0))))
 			{
-				Point2D temp = rotationCenterPoint;
-				Vector2D temp1 = rotationAngleVector;
+				Point2D oldCenterPoint = rotationCenterPoint;
+				Vector2D oldAngleVector = rotationAngleVector;
 				rotationCenterPoint.SetValue(0,0);
 				rotationAngleVector.SetValue(1,0);
-				RotateToBasePoint(temp,temp1);
+				RotateToBasePoint(oldCenterPoint,oldAngleVector);
 			}
 		}
 				

@@ -44,9 +44,9 @@ namespace NORBEVIA.CDS.PlaneDraw
         #region Clone
         public override object Clone()
         {
-            CircleDraw retuenValue = new CircleDraw(centerPoint, radius);
-            retuenValue.SetBaseDraw(this);
-            return retuenValue;
+            CircleDraw returnValue = new CircleDraw(centerPoint, radius);
+            returnValue.SetBaseDraw(this);
+            return returnValue;
         }
         #endregion
 

@@ -264,7 +264,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             if (this.fillCheck)
                 rtn.Union(path);
 
-            Pen insert;
+            Pen expandPen;
 
             float fWidth;
 
@@ -273,18 +273,18 @@ namespace NORBEVIA.CDS.PlaneDraw
             else
                 fWidth = this.lineWidth;
 
-            insert = new Pen(Color.Black, fWidth + space.lineSelectSpaceExpansion);
+            expandPen = new Pen(Color.Black, fWidth + space.lineSelectSpaceExpansion);
 
             RectangleF pathRegion = path.GetBounds();
 
-            if (insert.Width > 0 && pathRegion.Height > 0 && pathRegion.Width > 0)
+            if (expandPen.Width > 0 && pathRegion.Height > 0 && pathRegion.Width > 0)
             {
 
-                path.Widen(insert);
+                path.Widen(expandPen);
             }
 
             rtn.Union(path);
-            insert.Dispose();
+            expandPen.Dispose();
 
             return rtn;
         }

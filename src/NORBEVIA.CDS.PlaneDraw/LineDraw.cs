@@ -58,9 +58,9 @@ namespace NORBEVIA.CDS.PlaneDraw
         #region Clone
         public override object Clone()
         {
-            LineDraw retuenValue = new LineDraw(startPoint, endPoint);
-            retuenValue.SetBaseDraw(this);
-            return retuenValue;
+            LineDraw returnValue = new LineDraw(startPoint, endPoint);
+            returnValue.SetBaseDraw(this);
+            return returnValue;
         }
         #endregion
 
@@ -179,17 +179,17 @@ namespace NORBEVIA.CDS.PlaneDraw
         {
             Region region = new Region(new Rectangle(0, 0, 0, 0));
             {
-                PointF PrawPoint1 = GetDrawingPointF(startPoint, space);
-                PointF PrawPoint2 = GetDrawingPointF(endPoint, space);
+                PointF drawPoint1 = GetDrawingPointF(startPoint, space);
+                PointF drawPoint2 = GetDrawingPointF(endPoint, space);
 
-                if (PrawPoint1 == PrawPoint2)
+                if (drawPoint1 == drawPoint2)
                 {
                     return region;
                 }
                 else
                 {
                     GraphicsPath graphicsPath = new GraphicsPath();
-                    graphicsPath.AddLine(PrawPoint1, PrawPoint2);
+                    graphicsPath.AddLine(drawPoint1, drawPoint2);
 
                     float lineWidth;
                     if (space.lineScaleApply)

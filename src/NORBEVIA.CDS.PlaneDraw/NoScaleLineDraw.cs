@@ -123,17 +123,17 @@ namespace NORBEVIA.CDS.PlaneDraw
         #region space 설정(공간 점유영역 설정, 공간 점유영역 Region 가져오기, 그려지는 영역인지 판단)
         public override void SetPossessionSpace()
         {
-            Point2D midPoint = this.controlPoint.Rotate(this.GetRotationCenterPoint2D(), this.GetRotationAngleVector2D());
+            Point2D rotatedControlPoint = this.controlPoint.Rotate(this.GetRotationCenterPoint2D(), this.GetRotationAngleVector2D());
 
-            this.possessionSpace = new Rect2D(midPoint, midPoint);
+            this.possessionSpace = new Rect2D(rotatedControlPoint, rotatedControlPoint);
         }
 
         public override Region GetPossessionRegion(DrawSpace space)
         {
-            Point2D stP = new Point2D();
-            Point2D enP = new Point2D();
+            Point2D pt1 = new Point2D();
+            Point2D pt1_Sub = new Point2D();
 
-            this.GetDrawingPoint2D_DR(this.controlPoint, space, ref stP, ref enP);
+            this.GetDrawingPoint2D_DR(this.controlPoint, space, ref pt1, ref pt1_Sub);
 
             double scale = space.scale;
             double scaleX = space.scaleX;
@@ -142,10 +142,10 @@ namespace NORBEVIA.CDS.PlaneDraw
             Vector2D moveVector_Sub = space.moveVector_Sub;
             space.scaleY = space.scaleX = space.scale = 1;
 
-            Point2D stP2 = new Point2D(), enP2 = new Point2D();
-            this.GetDrawingPoint2D_DR(this.controlPoint, space, ref stP2, ref enP2);
+            Point2D pt2 = new Point2D(), pt2_Sub = new Point2D();
+            this.GetDrawingPoint2D_DR(this.controlPoint, space, ref pt2, ref pt2_Sub);
 
-            this.GetMoveVector_DR(moveVector, stP, enP, stP2, enP2, ref space.moveVector, ref space.moveVector_Sub);
+            this.GetMoveVector_DR(moveVector, pt1, pt1_Sub, pt2, pt2_Sub, ref space.moveVector, ref space.moveVector_Sub);
             Region region = base.GetPossessionRegion(space);
 
             // 원상 복구

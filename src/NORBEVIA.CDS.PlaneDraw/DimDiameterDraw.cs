@@ -137,7 +137,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
 			arrowLine1.Line();
 			arrowLine2.Line();
-			((BaseDraw)dimensionText).Text();
+			dimensionText.Text();
 		}
 
 		public override void NoDimension()

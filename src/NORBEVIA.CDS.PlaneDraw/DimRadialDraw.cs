@@ -55,19 +55,19 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             
             Font defFont = new Font(this.fontFormat.Name,this.fontFormat.Size,this.fontFormat.Style);
-            SizeF tmpSize= StringUtil.GetSize(this.dimText, defFont);
+            SizeF textSize= StringUtil.GetSize(this.dimText, defFont);
             
             Point2D textPoint = new Point2D((startPoint.x + endPoint.x) / 2, (startPoint.y + endPoint.y) / 2);            
             
             defFont.Dispose();
 
             float arrowR;
-            if (len > tmpSize.Width + arrowFormat.ArrowWidth * 2)
+            if (len > textSize.Width + arrowFormat.ArrowWidth * 2)
             {
-                startPoint2 = startPoint + startLine.GetDir * ((len - tmpSize.Width) / 2);
-                endPoint2 = endPoint - startLine.GetDir * ((len - tmpSize.Width) / 2);
+                startPoint2 = startPoint + startLine.GetDir * ((len - textSize.Width) / 2);
+                endPoint2 = endPoint - startLine.GetDir * ((len - textSize.Width) / 2);
             }
-            else if (len > tmpSize.Width)
+            else if (len > textSize.Width)
             {
                 startPoint2 = startPoint - startLine.GetDir * (arrowFormat.ArrowWidth * 2);
                 endPoint2 = endPoint + startLine.GetDir * (arrowFormat.ArrowWidth * 2);
@@ -76,7 +76,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 startPoint2 = centerPoint;
                 endPoint2 = centerPoint;
-                textPoint = centerPoint - startLine.GetDir * (tmpSize.Width / 2);
+                textPoint = centerPoint - startLine.GetDir * (textSize.Width / 2);
                 if (len <= arrowFormat.ArrowWidth * 2)
                 {
                     arrowR = (float)(len / 2) / arrowFormat.ArrowWidth;
@@ -95,7 +95,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             arrowLine2.SetDrawFormat(this);
             arrowLine2.SetStartArrowFormat(this.arrowFormat);
 
-            if (len <= tmpSize.Width)
+            if (len <= textSize.Width)
             {
                 arrowLine2.SetEndArrowFormat(
                     new BaseArrowFormat(this.arrowFormat.ArrowWidth, this.arrowFormat.ArrowHeight, ArrowStyle.OvalArrow));

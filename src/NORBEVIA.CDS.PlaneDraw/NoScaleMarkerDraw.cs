@@ -29,7 +29,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public NoScaleMarkerDraw(Point2D point, BaseMarkerFormat format)
             : base()
         {
-            this.markerFormat = (BaseMarkerFormat)format.Clone();
+            this.markerFormat = format.Clone();
             this.markerPoint.x = this.markerPoint.y = 0;
             this.controlPoint = point;
             SetPossessionSpace();
@@ -47,7 +47,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public NoScaleMarkerDraw(NoScaleMarkerDraw data)
             : base()
         {
-            this.markerFormat = (BaseMarkerFormat)data.markerFormat.Clone();
+            this.markerFormat = data.markerFormat.Clone();
             this.markerPoint = data.markerPoint;
             this.controlPoint = data.controlPoint;
 
@@ -57,8 +57,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
         public override object Clone()
         {
-            NoScaleMarkerDraw temp = new NoScaleMarkerDraw(this);
-            return temp;
+            return new NoScaleMarkerDraw(this);
         }
 
         public Point2D GetControlPoint()

@@ -104,9 +104,9 @@ namespace NORBEVIA.CDS.PlaneDraw
         #region Clone
         public override object Clone()
         {
-            NoScaleTextDraw retuenValue = new NoScaleTextDraw(text, insertionPoint, controlPoint, width, angle, fontFormat);
-            retuenValue.SetBaseDraw(this);
-            return retuenValue;
+            NoScaleTextDraw returnValue = new NoScaleTextDraw(text, insertionPoint, controlPoint, width, angle, fontFormat);
+            returnValue.SetBaseDraw(this);
+            return returnValue;
         }
         #endregion
 
@@ -216,14 +216,14 @@ namespace NORBEVIA.CDS.PlaneDraw
             else
                 size = g.MeasureString(text, font, (int)Math.Round(width, 0));
 
-            bool constantCkeck = false;
+            bool flip = false;
             if (fontFormat.PositiveAlign == true)
             {
                 if ((angle >= 90f && angle < 270f) || (angle < -90f && angle >= -270f))
                 {
                     if (angle > 0) angle = angle - 180f;
                     else angle = angle + 180f;
-                    constantCkeck = true;
+                    flip = true;
                 }
             }
 
@@ -236,12 +236,12 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 if (space.xDirection == XDirection.Right)
                 {
-                    if (constantCkeck == true) rectangle = new RectangleF(-size.Width, -size.Height, size.Width, size.Height);
+                    if (flip == true) rectangle = new RectangleF(-size.Width, -size.Height, size.Width, size.Height);
                     else rectangle = new RectangleF(0, 0, size.Width, size.Height);
                 }
                 else
                 {
-                    if (constantCkeck == true) rectangle = new RectangleF(0, -size.Height, size.Width, size.Height);
+                    if (flip == true) rectangle = new RectangleF(0, -size.Height, size.Width, size.Height);
                     else rectangle = new RectangleF(-size.Width, 0, size.Width, size.Height);
                 }
             }
@@ -249,12 +249,12 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 if (space.xDirection == XDirection.Right)
                 {
-                    if (constantCkeck == true) rectangle = new RectangleF(-size.Width, 0, size.Width, size.Height);
+                    if (flip == true) rectangle = new RectangleF(-size.Width, 0, size.Width, size.Height);
                     else rectangle = new RectangleF(0, -size.Height, size.Width, size.Height);
                 }
                 else
                 {
-                    if (constantCkeck == true) rectangle = new RectangleF(0, 0, size.Width, size.Height);
+                    if (flip == true) rectangle = new RectangleF(0, 0, size.Width, size.Height);
                     else rectangle = new RectangleF(-size.Width, -size.Height, size.Width, size.Height);
                 }
             }
@@ -417,8 +417,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
                 if (fillCheck == true || textCheck == true) region.Union(graphicsPath);
 
-                float lineSelectWidth = lineWidth;
-                Pen pen = new Pen(Color.Black, lineSelectWidth + space.lineSelectSpaceExpansion);
+                Pen pen = new Pen(Color.Black, lineWidth + space.lineSelectSpaceExpansion);
                 RectangleF bounds = graphicsPath.GetBounds();
                 if (pen.Width > 0 && bounds.Height > 0 && bounds.Width > 0)
                 {

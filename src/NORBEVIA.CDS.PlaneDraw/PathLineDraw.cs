@@ -249,8 +249,8 @@ namespace  NORBEVIA.CDS.PlaneDraw
 			pn.LineJoin = LineJoin.Round;
 
 			// widen path
-			RectangleF rTempRectangle = gpPath.GetBounds();
-			if (pn.Width > 0 && (rTempRectangle.Height > 0 || rTempRectangle.Width > 0))
+			RectangleF bounds = gpPath.GetBounds();
+			if (pn.Width > 0 && (bounds.Height > 0 || bounds.Width > 0))
 			{
 				gpPath.Widen(pn);
 			}

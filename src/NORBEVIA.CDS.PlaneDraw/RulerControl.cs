@@ -17,7 +17,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         private System.ComponentModel.Container components = null;
 
         private RulerDirection direction;
-        private double minDarwSpace = 50.0;//최소간격
+        private double minDrawSpace = 50.0;//최소간격
         double location;
         double scale;
         private SignalDirection signalDirection;
@@ -123,7 +123,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 unit = spaceValue;
                 width = spaceValue * scale;
 
-                if (width < minDarwSpace)
+                if (width < minDrawSpace)
                 {
                     switch (unitMode)
                     {
@@ -148,21 +148,21 @@ namespace NORBEVIA.CDS.PlaneDraw
                         switch (unitMode)
                         {
                             case SpaceUnitMode.Unit1:
-                                if (width / 2 >= minDarwSpace)
+                                if (width / 2 >= minDrawSpace)
                                 {
                                     spaceValue /= 2.0;
                                     unitMode = SpaceUnitMode.Unit5;
                                 }
                                 break;
                             case SpaceUnitMode.Unit2:
-                                if (width / 2 >= minDarwSpace)
+                                if (width / 2 >= minDrawSpace)
                                 {
                                     spaceValue /= 2.0;
                                     unitMode = SpaceUnitMode.Unit1;
                                 }
                                 break;
                             case SpaceUnitMode.Unit5:
-                                if (width / 2.5 >= minDarwSpace)
+                                if (width / 2.5 >= minDrawSpace)
                                 {
                                     spaceValue /= 2.5;
                                     unitMode = SpaceUnitMode.Unit2;
@@ -204,12 +204,12 @@ namespace NORBEVIA.CDS.PlaneDraw
 
         private void RulerControl_Paint(object sender, PaintEventArgs e)
         {
-            RulerBoundDarw(e.Graphics);
+            RulerBoundDraw(e.Graphics);
             RulerGraduateDraw(e.Graphics);
             RulerValueDraw(e.Graphics);
         }
 
-        private void RulerBoundDarw(Graphics g)
+        private void RulerBoundDraw(Graphics g)
         {
             Rectangle rectangle = this.ClientRectangle;
             g.DrawRectangle(Pens.Black, rectangle.X, rectangle.Y, rectangle.Width - 1, rectangle.Height - 1);
@@ -297,7 +297,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             Rectangle rectangle = this.ClientRectangle;
 
             int num;
-            double spaceCor, startValue, corValue;
+            double spaceCor, firstCor, corValue;
 
             if (direction == RulerDirection.Vertical)
             {
@@ -308,7 +308,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
                 spaceCor = -space;
 
-                startValue = -startCor;
+                firstCor = -startCor;
             }
             else
             {
@@ -316,7 +316,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
                 spaceCor = space;
 
-                startValue = startCor;
+                firstCor = startCor;
             }
 
             if (num > 1000)
@@ -326,14 +326,14 @@ namespace NORBEVIA.CDS.PlaneDraw
                 return;
             }
 
-            SizeF stringWidth;
+            SizeF stringSize;
             string drawString;
 
             double value = 0;
 
             for (int i = 0; i < num; i++)
             {
-                corValue = startValue + spaceCor * i;
+                corValue = firstCor + spaceCor * i;
 
                 if (signalDirection == SignalDirection.Right)
                     value = this.startValue + (i * spaceValue);
@@ -347,9 +347,9 @@ namespace NORBEVIA.CDS.PlaneDraw
                 else
                     drawString = string.Format("{0}", value);
 
-                stringWidth = g.MeasureString(drawString, font);
+                stringSize = g.MeasureString(drawString, font);
 
-                g.DrawString(drawString, font, Brushes.Black, (int)(corValue - stringWidth.Width / 2.0f), 5);
+                g.DrawString(drawString, font, Brushes.Black, (int)(corValue - stringSize.Width / 2.0f), 5);
             }
 
             if (direction == RulerDirection.Vertical)

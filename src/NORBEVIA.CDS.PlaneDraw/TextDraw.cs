@@ -68,7 +68,6 @@ namespace NORBEVIA.CDS.PlaneDraw
 
 			// 가운데 점과 각을 가지고 왼쪽 위 좌표값 정함.
 			Font textFont = new Font(fontFormat.Name, fontFormat.Size, fontFormat.Style);
-			System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel();
 			SizeF stringSize = StringUtil.GetSize(text, textFont);
 			textFont.Dispose();
 
@@ -487,8 +486,8 @@ namespace NORBEVIA.CDS.PlaneDraw
 
 
 			// widen path
-			RectangleF rTempRectangle = gpPath.GetBounds();
-			if (pn.Width > 0 && rTempRectangle.Height > 0 && rTempRectangle.Width > 0)
+			RectangleF bounds = gpPath.GetBounds();
+			if (pn.Width > 0 && bounds.Height > 0 && bounds.Width > 0)
 			{
 				gpPath.Widen(pn);
 			}

@@ -1238,13 +1238,13 @@ namespace NORBEVIA.CDS.PlaneDraw
 		//Paper그림
 		private void PaperShadowDraw(System.Drawing.Graphics g)
 		{
-			if (scaleMode == 0 || autoScaleMargin.Left > 0 || autoScaleMargin.Right > 0 || autoScaleMargin.Top > 0  || autoScaleMargin.Bottom > 0)
+			if (scaleMode == ScaleType.ManualScale || autoScaleMargin.Left > 0 || autoScaleMargin.Right > 0 || autoScaleMargin.Top > 0  || autoScaleMargin.Bottom > 0)
 			{
 				Region reg = new Region();
 				reg.Exclude(paperRect);
-				SolidBrush solibro = new SolidBrush(paperOutColor);
-				g.FillRegion(solibro, reg);
-				solibro.Dispose();
+				SolidBrush brush = new SolidBrush(paperOutColor);
+				g.FillRegion(brush, reg);
+				brush.Dispose();
 			}
 			
 			if (paperStyle == DrawPaperStyle.FixedSingle) g.DrawRectangle(System.Drawing.Pens.Black, paperRect);

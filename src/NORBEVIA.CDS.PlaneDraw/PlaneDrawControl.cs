@@ -286,8 +286,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 		}
 		public BaseData.Vector2D GetMoveFector()
 		{
-			BaseData.Vector2D v = GetDrawVector2D(this.orgPosStart,this.orgPosEnd);		// 移動ベクトルを求める
-			return v;
+			return GetDrawVector2D(this.orgPosStart,this.orgPosEnd);		// 移動ベクトルを求める
 		}
 		public ArrayList GetSelectedLIst()
 		{
@@ -517,8 +516,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 								if(this.VScroll || this.HScroll)
 								{
 									this.drawMode = DrawingMode.Pan;
-									System.Windows.Forms.Cursor tempCursor = new System.Windows.Forms.Cursor(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("NORBEVIA.CDS.PlaneDraw.CursorImage.HandGrab.Cur"));
-									Cursor = tempCursor;
+									Cursor = new System.Windows.Forms.Cursor(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("NORBEVIA.CDS.PlaneDraw.CursorImage.HandGrab.Cur"));
 									prePosStart = new Point(e.X,e.Y);
 									preScrollPosition = new Point(this.AutoScrollPosition.X, this.AutoScrollPosition.Y);
 								}
@@ -528,8 +526,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 								if(this.paperRect.Height > this.Height || this.paperRect.Width > this.Width)
 								{	// 給紙枠が画面より広い場合のみ
 									this.drawMode = DrawingMode.Pan;
-									System.Windows.Forms.Cursor tempCursor = new System.Windows.Forms.Cursor(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("NORBEVIA.CDS.PlaneDraw.CursorImage.HandGrab.Cur"));
-									Cursor = tempCursor;
+									Cursor = new System.Windows.Forms.Cursor(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("NORBEVIA.CDS.PlaneDraw.CursorImage.HandGrab.Cur"));
 									prePosStart = new Point(e.X,e.Y);
 									preScrollPosition = new Point(this.paperRect.Left, this.paperRect.Top);
 								}
@@ -614,7 +611,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 							this.beforeWork = WorkType.ReSelect;
 						break;
 					case DrawingMode.Move:
-						BaseData.Vector2D greateVector = GetDrawVector2D(this.orgPosStart,this.orgPosEnd);		// 移動ベクトルを求める
+						BaseData.Vector2D moveVector = GetDrawVector2D(this.orgPosStart,this.orgPosEnd);		// 移動ベクトルを求める
 						if(this.orgPosStart == this.orgPosEnd)
 						{
 							this.beforeWork = WorkType.Select;		// ドラッグせずに図面をクリックした場合
@@ -623,12 +620,12 @@ namespace NORBEVIA.CDS.PlaneDraw
 						{
 							if(this.keyDown_Ctrl == true)
 							{
-								this.drawPlane.Copy(greateVector);
+								this.drawPlane.Copy(moveVector);
 								this.beforeWork = WorkType.Copy;
 							}
 							else
 							{
-								this.drawPlane.Move(greateVector);
+								this.drawPlane.Move(moveVector);
 								this.beforeWork = WorkType.Move;
 							}
 						}
@@ -651,18 +648,17 @@ namespace NORBEVIA.CDS.PlaneDraw
 		/// </summary>
 		private void PlaneDrawControl_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			Region  region = new Region(new Rectangle(0,0,0,0));		//今回の処理で必要な範囲を計算する
 			switch(drawMode)
 			{
 				case DrawingMode.Pan:
-					int x = e.X - prePosStart.X;
-					int y = e.Y - prePosStart.Y;
-					int X = -this.preScrollPosition.X;
-					int Y = -this.preScrollPosition.Y;
+					int dx = e.X - prePosStart.X;
+					int dy = e.Y - prePosStart.Y;
+					int scrollX = -this.preScrollPosition.X;
+					int scrollY = -this.preScrollPosition.Y;
 
 					if(this.AutoScroll)
 					{
-						this.AutoScrollPosition = new Point(X - x,Y - y);
+						this.AutoScrollPosition = new Point(scrollX - dx,scrollY - dy);
 						this.NotifyRaiseAnyEvent(null);
 					}
 					else
@@ -683,8 +679,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 					{
 						if(this.keyDown_Ctrl == true)
 						{
-							System.Windows.Forms.Cursor tempCursor = new System.Windows.Forms.Cursor(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("NORBEVIA.CDS.PlaneDraw.CursorImage.DragCopy.cur"));
-							Cursor = tempCursor;
+							Cursor = new System.Windows.Forms.Cursor(System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("NORBEVIA.CDS.PlaneDraw.CursorImage.DragCopy.cur"));
 						}
 						if(drawMode == DrawingMode.ReSelecting)
 						{

@@ -144,8 +144,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 				//求得标题的尺寸信息
 				SizeF titleSize = StringUtil.GetSize(yAxisPrimary.title, yAxisPrimary.titleFont);
 				//为了挺高效率，求得刻度最大值(有最大宽度)
-				double maxValue=yAxisPrimary.scale.MajorUnit;
-				string maxStr =maxValue.ToString();
+				string maxStr =yAxisPrimary.scale.MajorUnit.ToString();
 				string secondStr;	//第二长
 				string thirdStr;	//第三长
 				if(option.numberMax>yAxisPrimary.scale.MajorUnit && option.numberMin<=yAxisPrimary.scale.MajorUnit)
@@ -221,14 +220,13 @@ namespace NORBEVIA.CDS.PlaneDraw
 
 			Point2D temp1 = new Point2D(0, 0);
 			Point2D temp2 = new Point2D(0, 0);
-			Point2D temp3 = new Point2D(0, 0);
 			Point2D temp4 = new Point2D(0, 0);
 			Point2D temp5 = new Point2D(0, 0);
 			double D_Value = xAxisSecondary.scale.MajorUnit * 1E-8;
-			double longLength = 0;
+			double axisY = 0;
 			if(xAxisSecondary.isSecondaryPrivateRange == false && xAxisSecondary.secondaryShowType==AxisShowType.AutoHide)
 			{
-				longLength = yAxisPrimary.scale.Maximum;
+				axisY = yAxisPrimary.scale.Maximum;
 			}
 			else
 			{
@@ -241,14 +239,14 @@ namespace NORBEVIA.CDS.PlaneDraw
 				{
 					crossesValue = xAxisSecondary.scale.GetCrossesAt(yAxisSecondary.scale.AxisCrossesAtType, yAxisPrimary.scale.Maximum, yAxisPrimary.scale.Minimum, yAxisSecondary.scale.CrossesAt);
 				}
-				longLength = GetYPrimaryValue(crossesValue);
+				axisY = GetYPrimaryValue(crossesValue);
 			}
 			//（1）轴线
 			if((xAxisSecondary.secondaryShowType==AxisShowType.Show || (xAxisSecondary.secondaryShowType==AxisShowType.AutoHide && xAxisPrimary.isShow))
 				&& !(xAxisSecondary.isSecondaryPrivateRange==false && xAxisSecondary.secondaryShowType==AxisShowType.AutoHide && yAxisPrimary.scale.Maximum<=yAxisPrimary.scale.CrossesAt_Revise))
 			{
-				temp1.SetValue(GetXPrimaryValue(xAxisSecondary.scale.Maximum), longLength);
-				temp2.SetValue(GetXPrimaryValue(xAxisSecondary.scale.Minimum), longLength);
+				temp1.SetValue(GetXPrimaryValue(xAxisSecondary.scale.Maximum), axisY);
+				temp2.SetValue(GetXPrimaryValue(xAxisSecondary.scale.Minimum), axisY);
 				LineDraw entityAxis = new LineDraw(temp1, temp2);
 				LineSetting(ref entityAxis, xAxisSecondary.pattens.Line);
 				entityXAxisSecondary.Add(entityAxis);
@@ -262,7 +260,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 						//求得坐标
 						temp1.x = temp2.x =0;
 						temp4.x = temp5.x = GetXPrimaryValue(xAxisSecondary.scale.Minimum+i*xAxisSecondary.scale.MajorUnit);
-						temp5.y = longLength;
+						temp5.y = axisY;
 						switch(xAxisSecondary.pattens.MajortickMarkType)
 						{
 							case TickMarkType.Inside:
@@ -292,7 +290,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 						//求得坐标
 						temp1.x = temp2.x = 0;
 						temp4.x = temp5.x = GetXPrimaryValue(xAxisSecondary.scale.Minimum+i*xAxisSecondary.scale.MinorUnit);
-						temp5.y = longLength;
+						temp5.y = axisY;
 						switch(xAxisSecondary.pattens.MinortickMarkType)
 						{
 							case TickMarkType.Inside:
@@ -360,7 +358,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 									temp5.y = -option.majorTickSize-size.Height/2;
 									break;
 								case TickMarkLabelType.NextToAxis:
-									temp4.y = longLength;
+									temp4.y = axisY;
 									temp5.y = -option.majorTickSize-size.Height/2;
 									break;
 								default:break;
@@ -378,8 +376,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 				{
 					//求得标题的尺寸信息
 					SizeF titleSize = StringUtil.GetSize(xAxisSecondary.title, xAxisSecondary.titleFont);
-					double tempNumber = xAxisSecondary.scale.Maximum;
-					SizeF tempSize = StringUtil.GetSize(tempNumber.ToString(), xAxisSecondary.font);
+					SizeF tempSize = StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(), xAxisSecondary.font);
 					//获得字体
 					BaseFontFormat titleFont = xAxisSecondary.titleFont.GetBaseFontFormat();
 			
@@ -414,14 +411,14 @@ namespace NORBEVIA.CDS.PlaneDraw
 								//如果是越界情况，即标签显示区域不够
 								if(xAxisSecondary.pattens.TickMarkLabels==TickMarkLabelType.NextToAxis)
 								{
-									double crossValue = (yAxisPrimary.scale.Minimum-longLength)*drawPlane.ScaleY+tempSize.Height;		//这个轴交于Y主轴的长度
+									double crossValue = (yAxisPrimary.scale.Minimum-axisY)*drawPlane.ScaleY+tempSize.Height;		//这个轴交于Y主轴的长度
 									//如果该轴交于Y主轴的点小标签第0个
 									if(crossValue>0)
 										temp5.y -= crossValue;
 								}
 								break;
 							case TickMarkLabelType.NextToAxis:
-								temp4.y = longLength;
+								temp4.y = axisY;
 								temp5.y = -option.majorTickSize-titleSize.Height/2;
 								if(xAxisSecondary.pattens.TickMarkLabels==TickMarkLabelType.NextToAxis)
 									temp5.y -= tempSize.Height;

@@ -15,10 +15,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 	{
 		private void Calc_PlaneMargins()
 		{
-				int N, M, W, S;
+				int right, top, bottom, left;
 				SizeF sizeF;
 				TitleLocationType tlt;
-				W = S = N = M = option.majorTickSize;
+				bottom = left = right = top = option.majorTickSize;
 
 				if(option.titles.ChartTitleView == true)
 				{
@@ -29,61 +29,61 @@ namespace NORBEVIA.CDS.PlaneDraw
 						case TitleLocationType.TopCenter:
 						case TitleLocationType.TopLeft:
 						case TitleLocationType.TopRight:
-							M += (option.titles.ChartTitleSpace+(int)sizeF.Height);
+							top += (option.titles.ChartTitleSpace+(int)sizeF.Height);
 							break;
 						default:
-							W += (option.titles.ChartTitleSpace+(int)sizeF.Height);
+							bottom += (option.titles.ChartTitleSpace+(int)sizeF.Height);
 							break;
 					}
 				}
-				double Temp1,Temp2;
-				Temp1 = 0;
-				Temp2 = 0;
+				double highSpace,lowSpace;
+				highSpace = 0;
+				lowSpace = 0;
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.High))
-					Temp1 = Temp1+StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
+					highSpace = highSpace+StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
 				else if(xAxisSecondary.isShow == true)
 					if(xAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.titleLocationType != TickMarkLabelType.High)))
-							Temp1 = Temp1+StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(),xAxisSecondary.font).Height;
+							highSpace = highSpace+StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(),xAxisSecondary.font).Height;
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.titleLocationType == TickMarkLabelType.High))
-					Temp1 = Temp1+StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
+					highSpace = highSpace+StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
 				else if(xAxisSecondary.isShow == true)
 					if(xAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.High)))
-							Temp1 = Temp1+StringUtil.GetSize(xAxisSecondary.title,xAxisSecondary.titleFont).Height;
-				double Temp1_1,Temp2_1;
-				Temp1_1 = (yAxisPrimary.scale.Minimum - yAxisPrimary.scale.CrossesAt_Revise)*drawPlane.ScaleY;
-				Temp2_1 = 0;
+							highSpace = highSpace+StringUtil.GetSize(xAxisSecondary.title,xAxisSecondary.titleFont).Height;
+				double nearAxisSpace,lowEdgeSpace;
+				nearAxisSpace = (yAxisPrimary.scale.Minimum - yAxisPrimary.scale.CrossesAt_Revise)*drawPlane.ScaleY;
+				lowEdgeSpace = 0;
 				if(xAxisPrimary.isShow == true)
 				{
 					if(xAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.NextToAxis)
-						Temp1_1 += StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
+						nearAxisSpace += StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
 					if((xAxisPrimary.titleLocationType == TickMarkLabelType.NextToAxis) || (xAxisPrimary.titleLocationType == TickMarkLabelType.Low))
-						Temp1_1 += StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
+						nearAxisSpace += StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
 				}
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.Low))
-					Temp2_1 += StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
+					lowEdgeSpace += StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(),xAxisPrimary.font).Height;
 				else if(xAxisSecondary.isShow == true)
 					if(xAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.titleLocationType != TickMarkLabelType.Low)))
-							Temp2_1 += StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(),xAxisSecondary.font).Height;
+							lowEdgeSpace += StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(),xAxisSecondary.font).Height;
 				if((xAxisPrimary.isShow == true) && (xAxisPrimary.titleLocationType == TickMarkLabelType.Low))
-					Temp2_1 += StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
+					lowEdgeSpace += StringUtil.GetSize(xAxisPrimary.title,xAxisPrimary.titleFont).Height;
 				else if(xAxisSecondary.isShow == true)
 					if(xAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((xAxisSecondary.secondaryShowType == AxisShowType.Show) || ((xAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (xAxisPrimary.isShow == true) & (xAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.Low)))
-							Temp2_1 += StringUtil.GetSize(xAxisSecondary.title,xAxisSecondary.titleFont).Height;
-				Temp2 += Math.Max(Temp1_1,Temp2_1);
+							lowEdgeSpace += StringUtil.GetSize(xAxisSecondary.title,xAxisSecondary.titleFont).Height;
+				lowSpace += Math.Max(nearAxisSpace,lowEdgeSpace);
 
 				if(yAxisPrimary.scale.IsReverse == true)
 				{
-					M += (int)Temp2;
-					W += (int)Temp1;
+					top += (int)lowSpace;
+					bottom += (int)highSpace;
 				}
 				else
 				{
-					M += (int)Temp1;
-					W += (int)Temp2;
+					top += (int)highSpace;
+					bottom += (int)lowSpace;
 				}
 
 				string MaxString,MinString;
@@ -113,92 +113,92 @@ namespace NORBEVIA.CDS.PlaneDraw
 				double YSLabelWidth;
 				YSLabelWidth = Math.Max(StringUtil.GetSize(MaxString,yAxisSecondary.font).Width,StringUtil.GetSize(MinString,yAxisSecondary.font).Width);
 				
-				Temp1 = Temp2 = 0;
+				highSpace = lowSpace = 0;
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.High))
-					Temp1 = Temp1+YPLabelWidth;
+					highSpace = highSpace+YPLabelWidth;
 				else if(yAxisSecondary.isShow == true)
 					if(yAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide)  & (yAxisPrimary.isShow == true) & (yAxisPrimary.titleLocationType != TickMarkLabelType.High)))
-							Temp1 = Temp1+YSLabelWidth;
+							highSpace = highSpace+YSLabelWidth;
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.titleLocationType == TickMarkLabelType.High))
-					Temp1 = Temp1+StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
+					highSpace = highSpace+StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
 				else if(yAxisSecondary.isShow == true)
 					if(yAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (yAxisPrimary.isShow == true) & (yAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.High)))
-							Temp1 = Temp1+StringUtil.GetSize(yAxisSecondary.title,yAxisSecondary.titleFont).Height;
-				Temp1_1 = (xAxisPrimary.scale.Minimum - xAxisPrimary.scale.CrossesAt_Revise)*drawPlane.ScaleX;
-				Temp2_1 = 0;
+							highSpace = highSpace+StringUtil.GetSize(yAxisSecondary.title,yAxisSecondary.titleFont).Height;
+				nearAxisSpace = (xAxisPrimary.scale.Minimum - xAxisPrimary.scale.CrossesAt_Revise)*drawPlane.ScaleX;
+				lowEdgeSpace = 0;
 				if(yAxisPrimary.isShow == true)
 				{
 					if(yAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.NextToAxis)
-						Temp1_1 += YPLabelWidth;
+						nearAxisSpace += YPLabelWidth;
 					if((yAxisPrimary.titleLocationType == TickMarkLabelType.NextToAxis) || (yAxisPrimary.titleLocationType == TickMarkLabelType.Low))
-						Temp1_1 += StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
+						nearAxisSpace += StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
 				}
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.Low))
-					Temp2_1 += YPLabelWidth;
+					lowEdgeSpace += YPLabelWidth;
 				else if(yAxisSecondary.isShow == true)
 					if(yAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (yAxisPrimary.isShow == true)& (yAxisPrimary.titleLocationType != TickMarkLabelType.Low)))
-							Temp2_1 += YSLabelWidth;
+							lowEdgeSpace += YSLabelWidth;
 				if((yAxisPrimary.isShow == true) && (yAxisPrimary.titleLocationType == TickMarkLabelType.Low))
-					Temp2_1 += StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
+					lowEdgeSpace += StringUtil.GetSize(yAxisPrimary.title,yAxisPrimary.titleFont).Height;
 				else if(yAxisSecondary.isShow == true)
 					if(yAxisSecondary.titleLocationType != TickMarkLabelType.None)
 						if((yAxisSecondary.secondaryShowType == AxisShowType.Show) || ((yAxisSecondary.secondaryShowType == AxisShowType.AutoHide) & (yAxisPrimary.isShow == true) & (yAxisPrimary.pattens.TickMarkLabels !=TickMarkLabelType.Low)))
-							Temp2_1 += StringUtil.GetSize(yAxisSecondary.title,yAxisSecondary.titleFont).Height;
-				Temp2 += Math.Max(Temp1_1,Temp2_1);
+							lowEdgeSpace += StringUtil.GetSize(yAxisSecondary.title,yAxisSecondary.titleFont).Height;
+				lowSpace += Math.Max(nearAxisSpace,lowEdgeSpace);
 
 				if(xAxisPrimary.scale.IsReverse == true)
 				{
-					N += (int)Temp2;
-					S += (int)Temp1;
+					right += (int)lowSpace;
+					left += (int)highSpace;
 				}
 				else
 				{
-					N += (int)Temp1;
-					S += (int)Temp2;
+					right += (int)highSpace;
+					left += (int)lowSpace;
 				}
 				if((option.legend.Space.Height < 0)||(option.legend.Space.Width <0))
 				{
 					switch(option.legend.LocationType)
 					{
 						case TitleLocationType.TopLeft:
-							if((0-option.legend.Space.Height) > M)
-								M = 0-option.legend.Space.Height;
-							if((0-option.legend.Space.Width) > S)
-								S = 0-option.legend.Space.Width;
+							if((0-option.legend.Space.Height) > top)
+								top = 0-option.legend.Space.Height;
+							if((0-option.legend.Space.Width) > left)
+								left = 0-option.legend.Space.Width;
 							break;
 						case TitleLocationType.TopRight:
-							if((0-option.legend.Space.Height) > M)
-								M = 0-option.legend.Space.Height;
-							if((0-option.legend.Space.Width) > N)
-								N = 0-option.legend.Space.Width;
+							if((0-option.legend.Space.Height) > top)
+								top = 0-option.legend.Space.Height;
+							if((0-option.legend.Space.Width) > right)
+								right = 0-option.legend.Space.Width;
 							break;
 						case TitleLocationType.TopCenter:
-							if((0-option.legend.Space.Height) > M)
-								M = 0-option.legend.Space.Height;
+							if((0-option.legend.Space.Height) > top)
+								top = 0-option.legend.Space.Height;
 							break;
 						case TitleLocationType.BottomCenter:
-							if((0-option.legend.Space.Height) > W)
-								W = 0-option.legend.Space.Height;
+							if((0-option.legend.Space.Height) > bottom)
+								bottom = 0-option.legend.Space.Height;
 							break;
 						case TitleLocationType.BottomLeft:
-							if((0-option.legend.Space.Height) > W)
-								W = 0-option.legend.Space.Height;
-							if((0-option.legend.Space.Width) > S)
-								S = 0-option.legend.Space.Width;
+							if((0-option.legend.Space.Height) > bottom)
+								bottom = 0-option.legend.Space.Height;
+							if((0-option.legend.Space.Width) > left)
+								left = 0-option.legend.Space.Width;
 							break;
 						case TitleLocationType.BottomRight:
 						default:
-							if((0-option.legend.Space.Height) > W)
-								W = 0-option.legend.Space.Height;
-							if((0-option.legend.Space.Width) > N)
-								N = 0-option.legend.Space.Width;
+							if((0-option.legend.Space.Height) > bottom)
+								bottom = 0-option.legend.Space.Height;
+							if((0-option.legend.Space.Width) > right)
+								right = 0-option.legend.Space.Width;
 							break;
 					}
 				}
-				drawPlane.MarginsPixel = new Margins(S+paperMagin.Left,N+paperMagin.Right,M+paperMagin.Top,W+paperMagin.Bottom);
+				drawPlane.MarginsPixel = new Margins(left+paperMagin.Left,right+paperMagin.Right,top+paperMagin.Top,bottom+paperMagin.Bottom);
 		}
 
 		/// <summary>
@@ -223,15 +223,15 @@ namespace NORBEVIA.CDS.PlaneDraw
 		/// </summary>
 		private void Calc_AxisProperty()
 		{
-			double xMax,XMin,YMax,YMin,nxMax,nXMin,nYMax,nYMin;
-			xMax = XMin = YMax = YMin = nxMax = nXMin = nYMax = nYMin = 0;
+			double xMax,xMin,yMax,yMin,x2Max,x2Min,y2Max,y2Min;
+			xMax = xMin = yMax = yMin = x2Max = x2Min = y2Max = y2Min = 0;
 
 			if(xAxisPrimary.isShow == true)
 				for(int i=0;i<series.Count;i++)
 					if(((DataSeries)series[i]).useXAxis == UseAxis.Primary)
 						if(((DataSeries)series[i]).xValues.Count > 0)
 						{
-							xMax = XMin = (double)((DataSeries)series[i]).xValues[0];
+							xMax = xMin = (double)((DataSeries)series[i]).xValues[0];
 							break;
 						}
 			if(xAxisSecondary.isShow == true)
@@ -239,7 +239,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 					if(((DataSeries)series[i]).useXAxis == UseAxis.Secondary)
 						if(((DataSeries)series[i]).xValues.Count > 0)
 						{
-							nxMax = nXMin = (double)((DataSeries)series[i]).xValues[0];
+							x2Max = x2Min = (double)((DataSeries)series[i]).xValues[0];
 							break;
 						}
 			if(yAxisPrimary.isShow == true)
@@ -247,7 +247,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 					if(((DataSeries)series[i]).useYAxis == UseAxis.Primary)
 						if(((DataSeries)series[i]).yValues.Count > 0)
 						{
-							YMax = YMin = (double)((DataSeries)series[i]).yValues[0];
+							yMax = yMin = (double)((DataSeries)series[i]).yValues[0];
 							break;
 						}
 			if(yAxisSecondary.isShow == true)
@@ -255,7 +255,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 					if(((DataSeries)series[i]).useYAxis == UseAxis.Secondary)
 						if(((DataSeries)series[i]).yValues.Count > 0)
 						{
-							nYMax = nYMin = (double)((DataSeries)series[i]).yValues[0];
+							y2Max = y2Min = (double)((DataSeries)series[i]).yValues[0];
 							break;
 						}
 
@@ -264,32 +264,32 @@ namespace NORBEVIA.CDS.PlaneDraw
 				if(((DataSeries)series[i]).useXAxis == UseAxis.Primary)
 				{
 					xMax = Math.Max(xMax,((DataSeries)series[i]).GetXMax());
-					XMin = Math.Min(XMin,((DataSeries)series[i]).GetXMin());
+					xMin = Math.Min(xMin,((DataSeries)series[i]).GetXMin());
 				}
 				else
 				{
-					nxMax = Math.Max(nxMax,((DataSeries)series[i]).GetXMax());
-					nXMin = Math.Min(nXMin,((DataSeries)series[i]).GetXMin());
+					x2Max = Math.Max(x2Max,((DataSeries)series[i]).GetXMax());
+					x2Min = Math.Min(x2Min,((DataSeries)series[i]).GetXMin());
 				}
 				if(((DataSeries)series[i]).useYAxis == UseAxis.Primary)
 				{
-					YMax = Math.Max(YMax,((DataSeries)series[i]).GetYMax());
-					YMin = Math.Min(YMin,((DataSeries)series[i]).GetYMin());
+					yMax = Math.Max(yMax,((DataSeries)series[i]).GetYMax());
+					yMin = Math.Min(yMin,((DataSeries)series[i]).GetYMin());
 				}
 				else
 				{
-					nYMax = Math.Max(nYMax,((DataSeries)series[i]).GetYMax());
-					nYMin = Math.Min(nYMin,((DataSeries)series[i]).GetYMin());
+					y2Max = Math.Max(y2Max,((DataSeries)series[i]).GetYMax());
+					y2Min = Math.Min(y2Min,((DataSeries)series[i]).GetYMin());
 				}
 			}
 			xAxisPrimary.scale.DataMaximum = xMax;
-			xAxisPrimary.scale.DataMinimum = XMin;
-			yAxisPrimary.scale.DataMaximum = YMax;
-			yAxisPrimary.scale.DataMinimum = YMin;
-			xAxisSecondary.scale.DataMaximum = nxMax;
-			xAxisSecondary.scale.DataMinimum = nXMin;
-			yAxisSecondary.scale.DataMaximum = nYMax;
-			yAxisSecondary.scale.DataMinimum = nYMin;
+			xAxisPrimary.scale.DataMinimum = xMin;
+			yAxisPrimary.scale.DataMaximum = yMax;
+			yAxisPrimary.scale.DataMinimum = yMin;
+			xAxisSecondary.scale.DataMaximum = x2Max;
+			xAxisSecondary.scale.DataMinimum = x2Min;
+			yAxisSecondary.scale.DataMaximum = y2Max;
+			yAxisSecondary.scale.DataMinimum = y2Min;
 			xAxisPrimary.SetScale(drawPlane.ScaleX);
 			xAxisSecondary.SetScale(drawPlane.ScaleX,xAxisPrimary.scale.Maximum,xAxisPrimary.scale.Minimum);
 			yAxisPrimary.SetScale(drawPlane.ScaleY);
@@ -514,7 +514,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			if(listNumber < 0)
 				return;
 			PatternLine line = new PatternLine();
-			PatternMarker use = new PatternMarker();
+			PatternMarker marker = new PatternMarker();
 			if(series[listNumber].GetType() == typeof(DataSeries))
 			{
 				DataSeries dataSeries = (DataSeries)series[listNumber];
@@ -528,12 +528,12 @@ namespace NORBEVIA.CDS.PlaneDraw
 				}
 				if(dataSeries.formatDataSeries.Marker.ViewType == PatternViewType.Automatic)
 				{
-					use.BackgroundColor = ColorUtil.Default(listNumber);
-					use.ForegroundColor = use.BackgroundColor;
-					use.Size = 6f;
-					use.Style = MarkerUtil.Default(listNumber);
-					use.ViewType = PatternViewType.Custom;
-					dataSeries.formatDataSeries.Marker = use;
+					marker.BackgroundColor = ColorUtil.Default(listNumber);
+					marker.ForegroundColor = marker.BackgroundColor;
+					marker.Size = 6f;
+					marker.Style = MarkerUtil.Default(listNumber);
+					marker.ViewType = PatternViewType.Custom;
+					dataSeries.formatDataSeries.Marker = marker;
 				}
 			}
 		}

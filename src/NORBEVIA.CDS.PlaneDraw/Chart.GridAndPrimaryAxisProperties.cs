@@ -236,24 +236,24 @@ namespace NORBEVIA.CDS.PlaneDraw
 		public TitleLocationType	Option_TitleLocation { 
 			get { return option.titles.ChartTitleLocationType; }
 			set {
-				bool	checkBal = false, chkAct = false;
+				bool	wasTop = false, isTop = false;
 				switch (option.titles.ChartTitleLocationType) {
 					case TitleLocationType.TopCenter	:
 					case TitleLocationType.TopLeft		:
 					case TitleLocationType.TopRight		:
-						checkBal = true;
+						wasTop = true;
 						break;
 				}
 				switch (value) {
 					case TitleLocationType.TopCenter	:
 					case TitleLocationType.TopLeft		:
 					case TitleLocationType.TopRight		:
-						chkAct = true;
+						isTop = true;
 						break;
 				}
 				option.titles.ChartTitleLocationType = value;
 				if (checkRenew) {
-					if (checkBal != chkAct)
+					if (wasTop != isTop)
 						this.Calc_PlaneMargins();
 					this.SetEntityPlotArea();
 				}

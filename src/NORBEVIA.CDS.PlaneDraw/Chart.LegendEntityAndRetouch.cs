@@ -622,10 +622,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 							}
 						}
 
-						BaseFontFormat titleEach = oneAssist.font.GetBaseFontFormat();
-						NoScaleTextDraw scaleName = new NoScaleTextDraw( oneAssist.name, tdist, tdata, 0, titleEach );
-						scaleName.FontColor = oneAssist.font.Color;
-						currentAssist.Add( scaleName );
+						BaseFontFormat fontFormat = oneAssist.font.GetBaseFontFormat();
+						NoScaleTextDraw assistText = new NoScaleTextDraw( oneAssist.name, tdist, tdata, 0, fontFormat );
+						assistText.FontColor = oneAssist.font.Color;
+						currentAssist.Add( assistText );
 						break;
 					}
 				}

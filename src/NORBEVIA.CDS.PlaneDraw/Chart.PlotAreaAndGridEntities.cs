@@ -504,7 +504,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             LineDraw entity;
             Point2D start = new Point2D(0.0, 0.0), end = new Point2D(0.0, 0.0);
-            double valueX;
+            double value;
 
             bool isSecondary = (xAxisSecondary.isShow && xAxisSecondary.isSecondaryPrivateRange
                 && xAxisSecondary.secondaryPrivateSize != 0.0) || (yAxisSecondary.isShow
@@ -551,9 +551,9 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 for (int i = 0; xMin + i * xMinorUnit < xMax; ++i)
                 {
-                    valueX = GetXPrimaryValue(xMin + i * xMinorUnit);
-                    start.SetValue(valueX, GetYPrimaryValue(yMax));
-                    end.SetValue(valueX, GetYPrimaryValue(yMin));
+                    value = GetXPrimaryValue(xMin + i * xMinorUnit);
+                    start.SetValue(value, GetYPrimaryValue(yMax));
+                    end.SetValue(value, GetYPrimaryValue(yMin));
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.XMinorSecondary);     // 차트-격자선 Line 설정
@@ -565,9 +565,9 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 for (int i = 0; yMin + i * yMinorUnit < yMax; ++i)
                 {
-                    valueX = GetYPrimaryValue(yMin + i * yMinorUnit);
-                    start.SetValue(GetXPrimaryValue(xMax), valueX);
-                    end.SetValue(GetXPrimaryValue(xMin), valueX);
+                    value = GetYPrimaryValue(yMin + i * yMinorUnit);
+                    start.SetValue(GetXPrimaryValue(xMax), value);
+                    end.SetValue(GetXPrimaryValue(xMin), value);
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.YMinorSecondary);     // 차트-격자선 Line 설정
@@ -580,9 +580,9 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 for (int i = 0; xMin + i * xMajorUnit <= xMax; ++i)
                 {
-                    valueX = GetXPrimaryValue(xMin + i * xMajorUnit);
-                    start.SetValue(valueX, GetYPrimaryValue(yMax));
-                    end.SetValue(valueX, GetYPrimaryValue(yMin));
+                    value = GetXPrimaryValue(xMin + i * xMajorUnit);
+                    start.SetValue(value, GetYPrimaryValue(yMax));
+                    end.SetValue(value, GetYPrimaryValue(yMin));
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.XMajorSecondary);     // 차트-격자선 Line 설정
@@ -594,9 +594,9 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 for (int i = 0; yMin + i * yMajorUnit <= yMax; ++i)
                 {
-                    valueX = GetYPrimaryValue(yMin + i * yMajorUnit);
-                    start.SetValue(GetXPrimaryValue(xMax), valueX);
-                    end.SetValue(GetXPrimaryValue(xMin), valueX);
+                    value = GetYPrimaryValue(yMin + i * yMajorUnit);
+                    start.SetValue(GetXPrimaryValue(xMax), value);
+                    end.SetValue(GetXPrimaryValue(xMin), value);
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.YMajorSecondary);     // 차트-격자선 Line 설정
@@ -611,9 +611,9 @@ namespace NORBEVIA.CDS.PlaneDraw
                 // X축 격자선(Minor)
                 for (int i = 0; xAxisPrimary.scale.Minimum + i * xAxisPrimary.scale.MinorUnit < xAxisPrimary.scale.Maximum; ++i)
                 {
-                    valueX = xAxisPrimary.scale.Minimum + i * xAxisPrimary.scale.MinorUnit;
-                    start.SetValue(valueX, yAxisPrimary.scale.Maximum);
-                    end.SetValue(valueX, yAxisPrimary.scale.Minimum);
+                    value = xAxisPrimary.scale.Minimum + i * xAxisPrimary.scale.MinorUnit;
+                    start.SetValue(value, yAxisPrimary.scale.Maximum);
+                    end.SetValue(value, yAxisPrimary.scale.Minimum);
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.XMinor);     // 차트-격자선 Line 설정
@@ -626,9 +626,9 @@ namespace NORBEVIA.CDS.PlaneDraw
                 // Y축 격자선(Minor)
                 for (int i = 0; yAxisPrimary.scale.Minimum + i * yAxisPrimary.scale.MinorUnit < yAxisPrimary.scale.Maximum; ++i)
                 {
-                    valueX = yAxisPrimary.scale.Minimum + i * yAxisPrimary.scale.MinorUnit;
-                    start.SetValue(xAxisPrimary.scale.Maximum, valueX);
-                    end.SetValue(xAxisPrimary.scale.Minimum, valueX);
+                    value = yAxisPrimary.scale.Minimum + i * yAxisPrimary.scale.MinorUnit;
+                    start.SetValue(xAxisPrimary.scale.Maximum, value);
+                    end.SetValue(xAxisPrimary.scale.Minimum, value);
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.YMinor);     // 차트-격자선 Line 설정
@@ -644,9 +644,9 @@ namespace NORBEVIA.CDS.PlaneDraw
                 // X축 격자선(Major)
                 for (int i = 0; xAxisPrimary.scale.Minimum + i * xAxisPrimary.scale.MajorUnit <= xAxisPrimary.scale.Maximum; ++i)
                 {
-                    valueX = xAxisPrimary.scale.Minimum + i * xAxisPrimary.scale.MajorUnit;
-                    start.SetValue(valueX, yAxisPrimary.scale.Maximum);
-                    end.SetValue(valueX, yAxisPrimary.scale.Minimum);
+                    value = xAxisPrimary.scale.Minimum + i * xAxisPrimary.scale.MajorUnit;
+                    start.SetValue(value, yAxisPrimary.scale.Maximum);
+                    end.SetValue(value, yAxisPrimary.scale.Minimum);
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.XMajor);     // 차트-격자선 Line 설정
@@ -659,9 +659,9 @@ namespace NORBEVIA.CDS.PlaneDraw
                 // Y축 격자선(Major)
                 for (int i = 0; yAxisPrimary.scale.Minimum + i * yAxisPrimary.scale.MajorUnit <= yAxisPrimary.scale.Maximum; ++i)
                 {
-                    valueX = yAxisPrimary.scale.Minimum + i * yAxisPrimary.scale.MajorUnit;
-                    start.SetValue(xAxisPrimary.scale.Maximum, valueX);
-                    end.SetValue(xAxisPrimary.scale.Minimum, valueX);
+                    value = yAxisPrimary.scale.Minimum + i * yAxisPrimary.scale.MajorUnit;
+                    start.SetValue(xAxisPrimary.scale.Maximum, value);
+                    end.SetValue(xAxisPrimary.scale.Minimum, value);
 
                     entity = new LineDraw(start, end);
                     LineSetting(ref entity, option.gridLine.YMajor);     // 차트-격자선 Line 설정
@@ -814,8 +814,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 start.x = 0.0;
 
                 SizeF titleSize = StringUtil.GetSize(xAxisPrimary.title, xAxisPrimary.titleFont);
-                double xLabel = xAxisPrimary.scale.Maximum;
-                SizeF labelSize = StringUtil.GetSize(xLabel.ToString(), xAxisPrimary.font);
+                SizeF labelSize = StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(), xAxisPrimary.font);
 
                 switch (xAxisPrimary.titleLocationType)
                 {

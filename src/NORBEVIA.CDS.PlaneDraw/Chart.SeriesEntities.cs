@@ -235,9 +235,9 @@ public partial class Chart
 								changeFirst.x -= changeStringMax;
 							if (this.yAxisSecondary.pattens.TickMarkLabels == TickMarkLabelType.NextToAxis)
 							{
-								double		test = (this.xAxisPrimary.scale.Minimum - crossesSecondaryXAxisAt) * this.drawPlane.ScaleX + changeStringMax;
-								if ( test > 0 )
-									changeFirst.x -= test;
+								double		crossValue = (this.xAxisPrimary.scale.Minimum - crossesSecondaryXAxisAt) * this.drawPlane.ScaleX + changeStringMax;
+								if ( crossValue > 0 )
+									changeFirst.x -= crossValue;
 							}
 							break;
 						case TickMarkLabelType.NextToAxis:

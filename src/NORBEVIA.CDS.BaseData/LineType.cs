@@ -15,11 +15,11 @@ namespace NORBEVIA.CDS.BaseData
         /// <summary>
         /// Scale 가 적용된 기준 Dashed
         /// </summary>
-        static float[] dashedStd = new float[dashedOrg.Length];
+        static float[] dashedStd = (float[])dashedOrg.Clone();
         /// <summary>
         /// Scale 이 적용된 기준 Center
         /// </summary>
-        static float[] centerStd = new float[centerOrg.Length];
+        static float[] centerStd = (float[])centerOrg.Clone();
 
         #endregion Static Member Variable
 
@@ -53,9 +53,9 @@ namespace NORBEVIA.CDS.BaseData
                 switch (ltype)
                 {
                     case LType.Dashed:
-                        return dashedOrg;
+                        return dashedStd;
                     case LType.Center:
-                        return centerOrg;
+                        return centerStd;
                     default:
                         return null;
                 }
@@ -66,10 +66,10 @@ namespace NORBEVIA.CDS.BaseData
             switch (ltype)
             {
                 case LType.Dashed:
-                    pattern = dashedOrg;
+                    pattern = dashedStd;
                     break;
                 case LType.Center:
-                    pattern = centerOrg;
+                    pattern = centerStd;
                     break;
                 default:
                     return null;

@@ -40,7 +40,10 @@ namespace NORBEVIA.CDS.PlaneDraw
                 fillBrush = new SolidBrush(this.fillColor);
             GraphicsPath gPath = GetPathToGraphic(this.arc, space);
             if (gPath != null)
+            {
                 g.FillPath(fillBrush,gPath);
+                gPath.Dispose();
+            }
             fillBrush.Dispose();           
         }
         public override void DrawLine(Graphics g, DrawSpace space)
@@ -103,6 +106,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         {
             GraphicsPath gPath = GetPath(this.arc);          
             RectangleF rect = gPath.GetBounds();
+            gPath.Dispose();
             this.possessionSpace = new Rect2D((double)rect.Left, (double)rect.Top, (double)rect.Right, (double)rect.Bottom);
         }
 
@@ -120,6 +124,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 pR.Union(gPath);
             if (fillCheck == true)
             {
+                gPath.Dispose();
                 fillCheck = false;
                 gPath = GetPathToGraphic(this.arc, space);
                 fillCheck = true;
@@ -139,6 +144,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 gPath.Widen(expandPen);
             }
             pR.Union(gPath);
+            gPath.Dispose();
             expandPen.Dispose();
             return pR;
         }

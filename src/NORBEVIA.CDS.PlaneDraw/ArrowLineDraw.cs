@@ -124,6 +124,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 if (startArrowFormat.ArrowStyle == ArrowStyle.Arrow)
                     lineStartPoint =
                         new Point2D((graphicPath.PathData.Points[0].X + graphicPath.PathData.Points[2].X) / 2, (graphicPath.PathData.Points[0].Y + graphicPath.PathData.Points[2].Y) / 2);
+                graphicPath.Dispose();
             }
 
             graphicPath = GetPathToGraphic(endPoint, startPoint, endArrowFormat, space);
@@ -143,6 +144,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 if (endArrowFormat.ArrowStyle == ArrowStyle.Arrow)
                     lineEndPoint =
                         new Point2D((graphicPath.PathData.Points[0].X + graphicPath.PathData.Points[2].X) / 2, (graphicPath.PathData.Points[0].Y + graphicPath.PathData.Points[2].Y) / 2);
+                graphicPath.Dispose();
             }
 
             if (Math.Abs(lineStartPoint.x - lineEndPoint.x) >= 0.5 ||
@@ -171,10 +173,12 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             GraphicsPath path = GetPath(startPoint, endPoint, startArrowFormat);
             RectangleF rectf = path.GetBounds();
+            path.Dispose();
             Rect2D startArrowPossessionSpace = new Rect2D(rectf.Left, rectf.Top, rectf.Right, rectf.Bottom);
 
             path = GetPath(endPoint, startPoint, endArrowFormat);
             rectf = path.GetBounds();
+            path.Dispose();
             Rect2D endArrowPossessionSpace = new Rect2D(rectf.Left, rectf.Top, rectf.Right, rectf.Bottom);
 
             Rect2D totalPossessionSpace = new Rect2D(0, 0, 0, 0);
@@ -229,6 +233,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 {
                     region.Union(graphicPath);
                 }
+                graphicPath.Dispose();
             }
 
             graphicPath = GetPathToGraphic(endPoint, startPoint, endArrowFormat, space);
@@ -254,6 +259,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 {
                     region.Union(graphicPath);
                 }
+                graphicPath.Dispose();
             }
 
             Point2D lineStartPoint = GetDrawingPoint2D(startPoint, space);
@@ -275,13 +281,18 @@ namespace NORBEVIA.CDS.PlaneDraw
                 graphicPath.AddLine(GetPointF(lineStartPoint), GetPointF(lineEndPoint));
                 rectf = graphicPath.GetBounds();
                 if ((rectf.Height < 0.5) && (rectf.Width < 0.5))
+                {
+                    graphicPath.Dispose();
+                    linePen.Dispose();
                     return region;
+                }
 
                 if (linePen.Width > 0)
                 {
                     graphicPath.Widen(linePen);
                 }
                 region.Union(graphicPath);
+                graphicPath.Dispose();
             }
 
             linePen.Dispose();

@@ -229,6 +229,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                         region.Union(graphicsPath);
 
                         pen.Dispose();
+                        graphicsPath.Dispose();
 
                         return region;
                     }

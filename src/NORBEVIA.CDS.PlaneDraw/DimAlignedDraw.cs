@@ -168,6 +168,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             fillCheck = false;
             lineCheck = true;
             textCheck = true;
+            if (dimensionText == null) return;
             // 치수선 긋기(가이드선)
             guideLine1.Line();
             guideLine2.Line();
@@ -182,6 +183,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             fillCheck = false;
             lineCheck = false;
             textCheck = false;
+            if (dimensionText == null) return;
             guideLine1.NoLine();
             guideLine2.NoLine();
             arrowLine1.NoLine();

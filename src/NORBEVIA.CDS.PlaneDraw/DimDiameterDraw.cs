@@ -134,6 +134,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			fillCheck = false;
 			lineCheck = true;
 			textCheck = true;
+			if (dimensionText == null) return;
 
 			arrowLine1.Line();
 			arrowLine2.Line();
@@ -145,6 +146,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			fillCheck = false;
 			lineCheck = false;
 			textCheck = false;
+			if (dimensionText == null) return;
 
 			arrowLine1.NoLine();
 			arrowLine2.NoLine();

@@ -117,6 +117,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             fillCheck = false;
             lineCheck = true;
             textCheck = true;
+            if (dimensionText == null) return;
 
             this.arrowLine1.Line();
             this.arrowLine2.Line();
@@ -127,6 +128,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             fillCheck = false;
             lineCheck = false;
             textCheck = false;
+            if (dimensionText == null) return;
 
             arrowLine1.NoLine();
             arrowLine2.NoLine();

@@ -98,6 +98,7 @@ namespace NORBEVIA.CDS.PlaneDraw {
             fillCheck = false;
             lineCheck = true;
             textCheck = true;
+            if (dimensionText == null) return;
 
             arrowLine1.Line();
             arrowLine2.Line();
@@ -108,6 +109,7 @@ namespace NORBEVIA.CDS.PlaneDraw {
             fillCheck = false;
             lineCheck = false;
             textCheck = false;
+            if (dimensionText == null) return;
 
             arrowLine1.NoLine();
             arrowLine2.NoLine();

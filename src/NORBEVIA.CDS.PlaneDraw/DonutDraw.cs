@@ -138,7 +138,10 @@ namespace NORBEVIA.CDS.PlaneDraw
             GraphicsPath path = this.GetPathToGraphic(this.centerPoint, this.outRadius, this.inRadius, space);
 
             if (path != null)
+            {
                 g.FillPath(fillBrush, path);
+                path.Dispose();
+            }
 
             fillBrush.Dispose();
         }
@@ -167,7 +170,10 @@ namespace NORBEVIA.CDS.PlaneDraw
             GraphicsPath path = this.GetPathToGraphic(this.centerPoint, this.outRadius, this.inRadius, space);
 
             if (path != null)
+            {
                 g.FillPath(fillBrush, path);
+                path.Dispose();
+            }
 
             fillBrush.Dispose();
         }
@@ -202,7 +208,10 @@ namespace NORBEVIA.CDS.PlaneDraw
             GraphicsPath path = this.GetPathToGraphic(this.centerPoint, this.outRadius, this.inRadius, space);
 
             if (path != null)
+            {
                 g.DrawPath(linePen, path);
+                path.Dispose();
+            }
 
             linePen.Dispose();
         }
@@ -284,6 +293,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             }
 
             rtn.Union(path);
+            path.Dispose();
             expandPen.Dispose();
 
             return rtn;

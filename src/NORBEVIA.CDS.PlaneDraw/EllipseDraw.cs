@@ -78,7 +78,10 @@ namespace NORBEVIA.CDS.PlaneDraw
                 fillBrush = new SolidBrush(this.fillColor);
             GraphicsPath gPath = GetPathToGraphic(this.pathLine, space);
             if (gPath != null)
+            {
                 g.FillPath(fillBrush, gPath);
+                gPath.Dispose();
+            }
             fillBrush.Dispose();                                             
         }
         public override void DrawLine(Graphics g, DrawSpace space)
@@ -100,7 +103,10 @@ namespace NORBEVIA.CDS.PlaneDraw
                 SetPenStyle(linePen, 1.0);
             GraphicsPath gPath = GetPathToGraphic(this.pathLine, space);
             if (gPath != null)
+            {
                 g.DrawPath(linePen, gPath);
+                gPath.Dispose();
+            }
             linePen.Dispose();
         }
 
@@ -123,12 +129,14 @@ namespace NORBEVIA.CDS.PlaneDraw
         {
             GraphicsPath gPath = GetPath(this.pathLine);
             RectangleF rect = gPath.GetBounds();
+            gPath.Dispose();
             return new Point2D((rect.Left + rect.Right) / 2, (rect.Top + rect.Bottom) / 2);
         }
 		public override void SetPossessionSpace()
 		{
             GraphicsPath gPath = GetPath(this.pathLine);
             RectangleF rect = gPath.GetBounds();
+            gPath.Dispose();
             this.possessionSpace = new Rect2D((double)rect.Left, (double)rect.Top, (double)rect.Right, (double)rect.Bottom);
 		}
 
@@ -155,6 +163,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             }
 
             pR.Union(gPath);
+            gPath.Dispose();
             expandPen.Dispose();
             return pR;
         }

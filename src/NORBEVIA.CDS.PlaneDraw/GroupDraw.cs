@@ -71,6 +71,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         public void Remove(object obj)
         {
             entitiesList.Remove(obj);
+            lineWidth = 0;
             for (int i = 0; i < entitiesList.Count; i++)
             {
                 if (this.lineWidth < ((BaseDraw)entitiesList[i]).Line_Width)
@@ -541,7 +542,9 @@ namespace NORBEVIA.CDS.PlaneDraw
             {
                 for (int i = 0; i < entitiesList.Count; i++)
                 {
-                    region.Union(((BaseDraw)entitiesList[i]).GetPossessionRegion(space));
+                    Region entityRegion = ((BaseDraw)entitiesList[i]).GetPossessionRegion(space);
+                    region.Union(entityRegion);
+                    entityRegion.Dispose();
                 }
             }
             return region;

@@ -209,6 +209,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                     region.Union(graphicsPath);
 
                     pen.Dispose();
+                    graphicsPath.Dispose();
 
                     return region;
                 }

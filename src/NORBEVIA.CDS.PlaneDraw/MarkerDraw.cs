@@ -108,7 +108,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             System.Drawing.Drawing2D.GraphicsPath graph = this.GetPathToGraphic(this.markerPoint, this.markerFormat, space);
             if (graph != null)
-            { g.FillPath(brush, graph); }
+            { g.FillPath(brush, graph); graph.Dispose(); }
             brush.Dispose();
         }
 
@@ -151,6 +151,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             if (graph != null)
             {
                 g.DrawPath(pen, graph);
+                graph.Dispose();
             }
 
             pen.Dispose();
@@ -217,6 +218,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             }
 
             region.Union(graph);
+            graph.Dispose();
             pen.Dispose();
 
             return region;

@@ -84,7 +84,10 @@ namespace NORBEVIA.CDS.PlaneDraw
             GraphicsPath gRPathTemp;
             gRPathTemp = GetPath(GetDrawingPoint2D_NoScale(controlPoint, this.markerPoint, space), markerFormat);
             if (gRPathTemp != null)
+            {
                 g.FillPath(fillBrush, gRPathTemp);
+                gRPathTemp.Dispose();
+            }
             fillBrush.Dispose();
         }
 
@@ -122,7 +125,10 @@ namespace NORBEVIA.CDS.PlaneDraw
             GraphicsPath gRPathTemp;
             gRPathTemp = GetPath(GetDrawingPoint2D_NoScale(controlPoint, this.markerPoint, space), markerFormat);
             if (gRPathTemp != null)
+            {
                 g.DrawPath(linePen, gRPathTemp);
+                gRPathTemp.Dispose();
+            }
             linePen.Dispose();
         }
 

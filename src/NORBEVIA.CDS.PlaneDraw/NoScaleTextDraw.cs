@@ -179,7 +179,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             GraphicsPath graphicsPath = GetPath(GetDrawingPoint2D_NoScale(controlPoint, insertionPoint, space), angle, size);
             if (graphicsPath != null)
+            {
                 g.FillPath(fillBrush, graphicsPath);
+                graphicsPath.Dispose();
+            }
 
             font.Dispose();
             fillBrush.Dispose();
@@ -294,7 +297,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             GraphicsPath graphicsPath = GetPath(GetDrawingPoint2D_NoScale(controlPoint, insertionPoint, space), angle, size);
             if (graphicsPath != null)
+            {
                 g.DrawPath(linePen, graphicsPath);
+                graphicsPath.Dispose();
+            }
 
             font.Dispose();
             linePen.Dispose();
@@ -426,6 +432,7 @@ namespace NORBEVIA.CDS.PlaneDraw
                 region.Union(graphicsPath);
 
                 pen.Dispose();
+                graphicsPath.Dispose();
 
                 return region;
             }

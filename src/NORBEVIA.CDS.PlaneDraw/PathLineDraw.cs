@@ -121,7 +121,10 @@ namespace  NORBEVIA.CDS.PlaneDraw
 			GraphicsPath fillPath = GetPathToGraphic(PathLine, space);
 
 			if (fillPath != null)
+			{
 				g.FillPath(fillBrush, fillPath);
+				fillPath.Dispose();
+			}
 
 			fillBrush.Dispose();
 		}
@@ -157,7 +160,10 @@ namespace  NORBEVIA.CDS.PlaneDraw
 			GraphicsPath linePath = GetPathToGraphic(PathLine, space);
 
 			if (linePath != null)
+			{
 				g.DrawPath(linePen, linePath);
+				linePath.Dispose();
+			}
 			
 			linePen.Dispose();
 		}
@@ -212,6 +218,7 @@ namespace  NORBEVIA.CDS.PlaneDraw
 			GraphicsPath gpPath = GetPath(PathLine);
 
 			RectangleF rectBounds = gpPath.GetBounds();
+			gpPath.Dispose();
 
 			possessionSpace = new Rect2D((double)rectBounds.Left, (double)rectBounds.Top, (double)rectBounds.Right, (double)rectBounds.Bottom);
 		}
@@ -256,6 +263,7 @@ namespace  NORBEVIA.CDS.PlaneDraw
 			}
 
 			RegionPossession.Union(gpPath);
+			gpPath.Dispose();
 			pn.Dispose();
 
 			return RegionPossession;

@@ -123,6 +123,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             if (graph != null)
             {
                 g.FillPath(brush, graph);
+                graph.Dispose();
             }
             brush.Dispose();
         }
@@ -164,6 +165,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             if (graph != null)
             {
                 g.DrawPath(pen, graph);
+                graph.Dispose();
             }
 
             pen.Dispose();
@@ -188,6 +190,7 @@ namespace NORBEVIA.CDS.PlaneDraw
         {
             System.Drawing.Drawing2D.GraphicsPath graphPath = this.GetPath(pathLine);
             System.Drawing.RectangleF rectF = graphPath.GetBounds();
+            graphPath.Dispose();
 
             this.possessionSpace = new Rect2D((double)rectF.Left, (double)rectF.Top, (double)rectF.Right, (double)rectF.Bottom);
         }
@@ -225,6 +228,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             }
 
             region.Union(graph);
+            graph.Dispose();
             pen.Dispose();
             return region;
         }

@@ -225,7 +225,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 			GraphicsPath fillPath = GetPathToGraphic(insertionPoint, angle, drawingStringSize, space);
 
 			if (fillPath != null)
+			{
 				g.FillPath(fillBrush, fillPath);
+				fillPath.Dispose();
+			}
 
 			drawingFont.Dispose();
 			fillBrush.Dispose();
@@ -365,7 +368,10 @@ namespace NORBEVIA.CDS.PlaneDraw
 			GraphicsPath linePath = GetPathToGraphic(insertionPoint, angle, drawingStringSize, space);
 
 			if (linePath != null)
+			{
 				g.DrawPath(linePen, linePath);
+				linePath.Dispose();
+			}
 
 			drawingFont.Dispose();
 			linePen.Dispose();
@@ -439,6 +445,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			GraphicsPath gpPath = GetPath(insertionPoint, angle, drawingStringSize);
 			
 			RectangleF rectBounds = gpPath.GetBounds();
+			gpPath.Dispose();
 
 			drawingFont.Dispose();
 			
@@ -493,6 +500,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			}
 
 			RegionPossession.Union(gpPath);
+			gpPath.Dispose();
 			pn.Dispose();
 
 			return RegionPossession;

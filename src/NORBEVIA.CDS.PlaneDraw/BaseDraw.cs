@@ -396,7 +396,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 						break;
 				}
 			}
-			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) return null;
+			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) { path.Dispose(); return null; }
 			return path;
 		}
 
@@ -451,7 +451,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 					path.AddCurve(GetPointFListToArc(GetRectF(offset.GetOffset(radiusX,radiusY)),(float)M.DEG(arc.StartAng + rotationAngleVector.GetRadSignPI),(float)M.DEG(arc.SweepAng),20));
 				}
 			}
-			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) return null;
+			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) { path.Dispose(); return null; }
 			return path;
 		}
 
@@ -522,14 +522,14 @@ namespace NORBEVIA.CDS.PlaneDraw
 					pfpList[1] = new PointF(drawRect.Right,(drawRect.Top +drawRect.Bottom) / 2);
 					pfpList[2] = new PointF((drawRect.Left + drawRect.Right) / 2,drawRect.Bottom);
 					pfpList[3] = new PointF(drawRect.Left,(drawRect.Top +drawRect.Bottom) / 2);
-					path = new GraphicsPath();path.AddPolygon(pfpList);
+					path.Dispose(); path = new GraphicsPath();path.AddPolygon(pfpList);
 					break;
 				case MarkerStyle.Triangle:
 					PointF[] pfpList1 = new PointF[3];
 					pfpList1[0] = new PointF((drawRect.Left + drawRect.Right) / 2,drawRect.Top);
 					pfpList1[1] = new PointF(drawRect.Right,drawRect.Bottom);
 					pfpList1[2] = new PointF(drawRect.Left,drawRect.Bottom);
-					path = new GraphicsPath();path.AddPolygon(pfpList1);
+					path.Dispose(); path = new GraphicsPath();path.AddPolygon(pfpList1);
 					break;
 				case MarkerStyle.Circle:
 					path.AddEllipse(drawRect);
@@ -562,14 +562,14 @@ namespace NORBEVIA.CDS.PlaneDraw
 					pfpList[1] = new PointF(drawRect.Right,(drawRect.Top +drawRect.Bottom) / 2);
 					pfpList[2] = new PointF((drawRect.Left + drawRect.Right) / 2,drawRect.Bottom);
 					pfpList[3] = new PointF(drawRect.Left,(drawRect.Top +drawRect.Bottom) / 2);
-					path = new GraphicsPath();path.AddPolygon(pfpList);
+					path.Dispose(); path = new GraphicsPath();path.AddPolygon(pfpList);
 					break;
 				case MarkerStyle.Triangle:
 					PointF[] pfpList1 = new PointF[3];
 					pfpList1[0] = new PointF((drawRect.Left + drawRect.Right) / 2,drawRect.Top);
 					pfpList1[1] = new PointF(drawRect.Right,drawRect.Bottom);
 					pfpList1[2] = new PointF(drawRect.Left,drawRect.Bottom);
-					path = new GraphicsPath();path.AddPolygon(pfpList1);
+					path.Dispose(); path = new GraphicsPath();path.AddPolygon(pfpList1);
 					break;
 				case MarkerStyle.Circle:
 					path.AddEllipse(drawRect);
@@ -577,7 +577,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 				case MarkerStyle.NoMarker:
 					break;
 			}
-			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) return null;
+			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) { path.Dispose(); return null; }
 			return path;
 		}
 		
@@ -607,7 +607,7 @@ namespace NORBEVIA.CDS.PlaneDraw
             center.Y = center.Y-radiusY;
 			SizeF offset = new SizeF(radiusX*2,radiusY*2);
 			RectangleF rect = new RectangleF(center,offset);
-			if(rect.Height == 0 || rect.Width == 0) return null;
+			if(rect.Height == 0 || rect.Width == 0) { path.Dispose(); return null; }
 			if(fillCheck)
 				path.AddPie(rect.X, rect.Y, rect.Width, rect.Height,(float)M.DEG(arc.StartAng),(float)M.DEG(arc.SweepAng));
 			else
@@ -668,7 +668,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 			pointt = pointt.Rotate(insertion_Point,angle);
 			pointlist[3] = GetDrawingPointF(pointt,space);
 			path.AddPolygon(pointlist);
-			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) return null;
+			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) { path.Dispose(); return null; }
 			return path;
 		}
 
@@ -769,7 +769,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 					path.AddPolygon(new PointF[]{GetPointF(p6),GetPointF(p7),GetPointF(p8),GetPointF(p9)});
 					break;
 			}
-			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) return null;
+			if(path.GetBounds().Height < 0.5 && path.GetBounds().Width < 0.5) { path.Dispose(); return null; }
 			return path;
 		}
 		
@@ -1318,13 +1318,16 @@ namespace NORBEVIA.CDS.PlaneDraw
 		protected bool IsVisibleCheck(System.Drawing.Point point , DrawSpace space)
 		{
 			Region region = GetPossessionRegion(space);
-			
-            return region.IsVisible(point);
+			bool visible = region.IsVisible(point);
+			region.Dispose();
+			return visible;
 		}
 		public void DrawBoundLine(Graphics g,DrawSpace space)
 		{
 			Pen pen = new Pen(selectedLineColor,1);
-			RectangleF rect = GetPossessionRegion(space).GetBounds(g);
+			Region region = GetPossessionRegion(space);
+			RectangleF rect = region.GetBounds(g);
+			region.Dispose();
 			g.DrawRectangle(pen,rect.X,rect.Y,rect.Width,rect.Height);
 			pen.Dispose();
 		}

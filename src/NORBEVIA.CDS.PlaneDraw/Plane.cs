@@ -259,17 +259,23 @@ namespace NORBEVIA.CDS.PlaneDraw
 
             Panel tempPanel = new Panel();
             Graphics tempGraphic = tempPanel.CreateGraphics();
-            IntPtr hdc = tempGraphic.GetHdc();
-            Metafile mf = new Metafile(filename, hdc, new Rectangle(new Point(0, 0), size), MetafileFrameUnit.Pixel);
-            tempGraphic.ReleaseHdc(hdc);
-            tempGraphic.Dispose();
-            tempGraphic = Graphics.FromImage(mf);
+            Metafile mf = null;
+            try
+            {
+                IntPtr hdc = tempGraphic.GetHdc();
+                mf = new Metafile(filename, hdc, new Rectangle(new Point(0, 0), size), MetafileFrameUnit.Pixel);
+                tempGraphic.ReleaseHdc(hdc);
+                tempGraphic.Dispose();
+                tempGraphic = Graphics.FromImage(mf);
 
-            Draw(tempGraphic);
-
-            tempGraphic.Dispose();
-            tempPanel.Dispose();
-            mf.Dispose();
+                Draw(tempGraphic);
+            }
+            finally     // a file that can't be written, or a failed drawing, still frees them (disposing a Graphics releases the DC it holds)
+            {
+                tempGraphic.Dispose();
+                tempPanel.Dispose();
+                if (mf != null) mf.Dispose();
+            }
         }
 
         #endregion Drawing Item

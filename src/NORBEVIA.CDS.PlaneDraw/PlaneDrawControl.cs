@@ -908,6 +908,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 				SolidBrush brush = new SolidBrush(this.paperOutColor);
 				g.FillRegion(brush,region);
 				brush.Dispose();
+				region.Dispose();
 			}
 			if(this.paperStyle == DrawPaperStyle.FixedSingle)g.DrawRectangle(System.Drawing.Pens.Black,paperRect);
 			if(this.paperShadow)
@@ -935,6 +936,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 					Rectangle rect=new Rectangle(Math.Min(orgPosStart.X,orgPosEnd.X),Math.Min(orgPosStart.Y,orgPosEnd.Y),
 						Math.Abs(orgPosStart.X-orgPosEnd.X),Math.Abs(orgPosStart.Y-orgPosEnd.Y));
 					g.DrawRectangle(pen,rect);
+					pen.Dispose();
 					break;
 				case DrawingMode.Move:
 					// 作業枠内に移動枠を描く

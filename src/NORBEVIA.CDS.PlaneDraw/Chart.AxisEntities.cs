@@ -106,7 +106,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 				{
 					//设置实体左下角坐标
 					temp3.y = yAxisPrimary.scale.Minimum+i*yAxisPrimary.scale.MajorUnit;
-					temp3.x = temp2.x = 0;
+					temp3.x = temp2.x = temp2.y = 0;
 					string str;//要显示的字符串
 					if(option.numberMax>yAxisPrimary.scale.MajorUnit && (1/Math.Pow(10, yAxisPrimary.decinalPlaces))<=yAxisPrimary.scale.MajorUnit)
 						str = DoubleToString.NumberExpression(temp3.y, yAxisPrimary.decinalPlaces);

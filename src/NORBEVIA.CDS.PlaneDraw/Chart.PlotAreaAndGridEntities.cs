@@ -378,13 +378,13 @@ namespace NORBEVIA.CDS.PlaneDraw
                 if (xAxisPrimary.isShow && xAxisPrimary.pattens.TickMarkLabels == TickMarkLabelType.High)
                     hiTitleMargin += StringUtil.GetSize(xAxisPrimary.scale.Maximum.ToString(), xAxisPrimary.font).Height;
                 else if (xAxisSecondary.isShow && xAxisSecondary.pattens.TickMarkLabels != TickMarkLabelType.None
-                    && (xAxisPrimary.isShow && xAxisPrimary.titleLocationType != TickMarkLabelType.High))
+                    && (xAxisSecondary.secondaryShowType == AxisShowType.Show || xAxisPrimary.isShow && xAxisPrimary.titleLocationType != TickMarkLabelType.High))
                     hiTitleMargin += StringUtil.GetSize(xAxisSecondary.scale.Maximum.ToString(), xAxisSecondary.font).Height;
 
                 if (xAxisPrimary.isShow && xAxisPrimary.titleLocationType == TickMarkLabelType.High)
                     hiTitleMargin += StringUtil.GetSize(xAxisPrimary.title, xAxisPrimary.titleFont).Height;
                 else if (xAxisSecondary.isShow && xAxisSecondary.titleLocationType != TickMarkLabelType.None
-                    && (xAxisPrimary.isShow && xAxisPrimary.pattens.TickMarkLabels != TickMarkLabelType.High))
+                    && (xAxisSecondary.secondaryShowType == AxisShowType.Show || xAxisPrimary.isShow && xAxisPrimary.pattens.TickMarkLabels != TickMarkLabelType.High))
                     hiTitleMargin += StringUtil.GetSize(xAxisSecondary.title, xAxisSecondary.titleFont).Height;
 
                 double valueH1 = (yAxisPrimary.scale.Minimum - yAxisPrimary.scale.CrossesAt_Revise) * drawPlane.ScaleY;

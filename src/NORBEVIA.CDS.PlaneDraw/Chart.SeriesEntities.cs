@@ -151,7 +151,7 @@ public partial class Chart
 					else
 						strTemp = DoubleToString.ScientificExpression( fontLocationValue, this.yAxisSecondary.decinalPlaces );
 
-					titleSize = StringUtil.GetSize(strTemp, this.xAxisSecondary.font);
+					titleSize = StringUtil.GetSize(strTemp, this.yAxisSecondary.font);
 					if (this.yAxisSecondary.secondaryShowType == AxisShowType.AutoHide && !this.yAxisSecondary.isSecondaryPrivateRange)
 					{
 						tickMarkAt.x = this.xAxisPrimary.scale.Maximum;
@@ -165,16 +165,16 @@ public partial class Chart
 							case TickMarkLabelType.High:
 								fontLocationValue = this.xAxisSecondary.isShow ? this.xAxisSecondary.scale.Maximum : this.xAxisPrimary.scale.Maximum;
 								tickMarkAt.x = this.GetXPrimaryValue(fontLocationValue);
-								changeFirst.x = this.option.majorTickSize + titleSize.Height / 2.0;
+								changeFirst.x = this.option.majorTickSize + titleSize.Width / 2.0;
 								break;
 							case TickMarkLabelType.Low:
 								fontLocationValue = this.xAxisSecondary.isShow ? this.xAxisSecondary.scale.Minimum : this.xAxisPrimary.scale.Minimum;
 								tickMarkAt.x = this.GetXPrimaryValue(fontLocationValue);
-								changeFirst.x = -this.option.majorTickSize - titleSize.Height / 2.0;
+								changeFirst.x = -this.option.majorTickSize - titleSize.Width / 2.0;
 								break;
 							case TickMarkLabelType.NextToAxis:
 								tickMarkAt.x = crossesSecondaryXAxisAt;
-								changeFirst.x = -this.option.majorTickSize - titleSize.Height / 2.0;
+								changeFirst.x = -this.option.majorTickSize - titleSize.Width / 2.0;
 								break;
 						}
 					}

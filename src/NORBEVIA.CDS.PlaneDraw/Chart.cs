@@ -803,18 +803,24 @@ namespace NORBEVIA.CDS.PlaneDraw
 			{
 				System.Windows.Forms.Panel tempPanel = new System.Windows.Forms.Panel();
 				Graphics tempGraphic = tempPanel.CreateGraphics();
-				IntPtr hdc = tempGraphic.GetHdc();
-				Metafile mf = new Metafile(filename, hdc,
-					rect, MetafileFrameUnit.Pixel);
-				tempGraphic.ReleaseHdc(hdc);
-				tempGraphic.Dispose();					
-				tempGraphic = Graphics.FromImage(mf);
+				Metafile mf = null;
+				try
+				{
+					IntPtr hdc = tempGraphic.GetHdc();
+					mf = new Metafile(filename, hdc,
+						rect, MetafileFrameUnit.Pixel);
+					tempGraphic.ReleaseHdc(hdc);
+					tempGraphic.Dispose();					
+					tempGraphic = Graphics.FromImage(mf);
 
-				chart.Draw(tempGraphic);
-				
-				tempGraphic.Dispose();
-				tempPanel.Dispose();
-				mf.Dispose();
+					chart.Draw(tempGraphic);
+				}
+				finally
+				{
+					tempGraphic.Dispose();
+					tempPanel.Dispose();
+					if(mf != null) mf.Dispose();
+				}
 			}
 		}
 
@@ -879,18 +885,25 @@ namespace NORBEVIA.CDS.PlaneDraw
 			{
 				System.Windows.Forms.Panel tempPanel = new System.Windows.Forms.Panel();
 				Graphics tempGraphic = tempPanel.CreateGraphics();
-				IntPtr hdc = tempGraphic.GetHdc();
-				Metafile mf = new Metafile(filename, 
-					hdc, rect, 
-					MetafileFrameUnit.Pixel);
-				tempGraphic.ReleaseHdc(hdc);
-				tempGraphic.Dispose();					
-				tempGraphic = Graphics.FromImage(mf);
+				Metafile mf = null;
+				try
+				{
+					IntPtr hdc = tempGraphic.GetHdc();
+					mf = new Metafile(filename, 
+						hdc, rect, 
+						MetafileFrameUnit.Pixel);
+					tempGraphic.ReleaseHdc(hdc);
+					tempGraphic.Dispose();					
+					tempGraphic = Graphics.FromImage(mf);
 
-				chart.Draw(tempGraphic);
-				tempGraphic.Dispose();
-				tempPanel.Dispose();
-				mf.Dispose();
+					chart.Draw(tempGraphic);
+				}
+				finally
+				{
+					tempGraphic.Dispose();
+					tempPanel.Dispose();
+					if(mf != null) mf.Dispose();
+				}
 			}
 		}
 		

@@ -1245,6 +1245,7 @@ namespace NORBEVIA.CDS.PlaneDraw
 				SolidBrush brush = new SolidBrush(paperOutColor);
 				g.FillRegion(brush, reg);
 				brush.Dispose();
+				reg.Dispose();
 			}
 			
 			if (paperStyle == DrawPaperStyle.FixedSingle) g.DrawRectangle(System.Drawing.Pens.Black, paperRect);

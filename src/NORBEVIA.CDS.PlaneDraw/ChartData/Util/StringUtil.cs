@@ -16,14 +16,18 @@ namespace NORBEVIA.CDS.PlaneDraw.ChartData.Util
             if (text == null || text == "")
                 return new SizeF(0, 0);
             Font defaultFont = new Font(font_Format.FontName, font_Format.Size, font_Format.Style);            
-            return graphics.MeasureString(text, defaultFont);
+            SizeF size = graphics.MeasureString(text, defaultFont);
+            defaultFont.Dispose();
+            return size;
         }
         public static SizeF GetSize(string text, FontFormat font_Format, int width)
         {
             if (text == null || text == "")
                 return new SizeF(0, 0);
             Font defaultFont = new Font(font_Format.FontName, font_Format.Size, font_Format.Style);
-            return graphics.MeasureString(text, defaultFont , width);
+            SizeF size = graphics.MeasureString(text, defaultFont , width);
+            defaultFont.Dispose();
+            return size;
         }
         public static SizeF GetSize(string text , Font font)
         {
